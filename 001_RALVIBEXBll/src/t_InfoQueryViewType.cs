@@ -1,0 +1,39 @@
+using System.Data;
+using RALVIBEX.Bll.Base;
+using RALVIBEX.Entitys;
+using RALVIBEX.Dal.Base;
+using RALVIBEX.Dal.TraDataInterface;
+using RALVIBEX.Dal;
+using RALVIBEX.Data;
+
+namespace RALVIBEX.Bll
+{
+    /// <summary>
+    /// 查询文章业务类
+    /// </summary>
+    public class t_InfoQueryViewType : BusinessQuery
+    {
+        /// <summary>
+        /// This filter applies to the QueryViewType command.
+        /// </summary>
+        private RALVIBEX.Dal.Base.IFilter mFilter;
+        /// <summary>
+        /// 获取或设置过滤器
+        /// </summary>
+        public RALVIBEX.Dal.Base.IFilter Filter
+        {
+            get { return mFilter; }
+            set { mFilter = value; }
+        }
+
+        /// <summary>
+        /// Uses QueryViewType. Each run replaces Items.
+        /// </summary>
+        protected override void OnExecute()
+        {
+            IDbCommand _dbCommand = t_InfoObj.SingleObj.QueryViewType(Filter);
+            Items = DataUnit.ExecuteDataSet(_dbCommand);
+            base.OnExecute();
+        }
+    }
+}

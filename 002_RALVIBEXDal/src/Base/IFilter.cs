@@ -1,0 +1,11 @@
+using System.Data;
+
+
+namespace RALVIBEX.Dal.Base
+{
+    public interface IFilter
+    {
+        string GetFilter();
+        IDataParameter[] GetParamenters();
+    }
+}

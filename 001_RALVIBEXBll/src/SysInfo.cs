@@ -29,11 +29,12 @@ namespace RALVIBEX.Bll
         }
 
         /// <summary>
-        /// Setting the properties above changes only the in-memory values. This writes
-        /// Settings.Default, not those fields.
+        /// Writes the values set through the properties above to Settings.Default and saves it.
         /// </summary>
         public static void SaveInfo()
         {
+            Settings.Default.TrialString = mTrialString;
+            Settings.Default.FiveTipsString = mFiveTipsString;
        Settings.Default.Save();
         }
     }

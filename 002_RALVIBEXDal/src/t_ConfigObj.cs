@@ -22,7 +22,7 @@ namespace RALVIBEX.Dal
 			/// <summary>
 			/// 插入sql语句
 			/// </summary>
-            private const string SQL_ADD = "INSERT INTO Config({0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10}) VALUES(@{0},@{1},@{2},@{3},@{4},@{5},@{6},@{7},@{8},@{9},@{10})";
+            private const string SQL_ADD = "INSERT INTO Config({0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11}) VALUES(@{0},@{1},@{2},@{3},@{4},@{5},@{6},@{7},@{8},@{9},@{10},@{11})";
 			/// <summary>
 			/// 更新sql语句
 			/// </summary>

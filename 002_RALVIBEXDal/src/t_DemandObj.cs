@@ -27,7 +27,7 @@ namespace RALVIBEX.Dal
 			/// <summary>
 			/// 插入sql语句
 			/// </summary>
-			private const string SQL_ADD="INSERT INTO Demand({0},{1},{2},{3},{4},{5},{6}) VALUES(@{0},@{1},@{2},@{3},@{4},@{5},{6})";
+			private const string SQL_ADD="INSERT INTO Demand({0},{1},{2},{3},{4},{5},{6},{7}) VALUES(@{0},@{1},@{2},@{3},@{4},@{5},@{6},@{7})";
 			/// <summary>
 			/// 更新sql语句
 			/// </summary>

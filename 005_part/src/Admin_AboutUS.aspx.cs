@@ -6,6 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using RALVIBEX.Bll.Base;
+using RALVIBEX.Plant.FunClass;
 
 public class SelriVio_Admin_AboutUS : System.Web.UI.Page
 {

@@ -10,6 +10,7 @@ using RALVIBEX.Bll.Base;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
+using RALVIBEX.Plant.FunClass;
 
 public class SelriVio_Admin_Case : System.Web.UI.Page
 {

@@ -6,6 +6,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using RALVIBEX.Bll;
 using RALVIBEX.Dal;
+using RALVIBEX.Plant.FunClass;
 
 public class SelriVio_Admin_Links : Page
 {

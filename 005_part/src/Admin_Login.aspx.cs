@@ -7,6 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using RALVIBEX.Bll;
 using RALVIBEX.Dal;
+using RALVIBEX.Plant.FunClass;
 
 public partial class SelriVio_Admin_Login : System.Web.UI.Page
 {

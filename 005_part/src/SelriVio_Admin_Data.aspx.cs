@@ -10,10 +10,11 @@ using ADOX;
 using RALVIBEX.Bll;
 using RALVIBEX.Dal;
 using System.IO;
-using Alart = FunClass.Alart;
-using GetFileInfomation = FunClass.GetFileInfomation;
+using Alart = RALVIBEX.Plant.FunClass.FunClass.Alart;
+using GetFileInfomation = RALVIBEX.Plant.FunClass.FunClass.GetFileInfomation;
 using System.Text;
 using System.Runtime.InteropServices;
+using RALVIBEX.Plant.FunClass;
 
 public partial class SelriVio_Admin_Data : System.Web.UI.Page
 {

@@ -7,7 +7,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using RALVIBEX.Bll;
 using RALVIBEX.Dal;
-using Alart = FunClass.Alart;
+using RALVIBEX.Plant.FunClass;
+using Alart = RALVIBEX.Plant.FunClass.FunClass.Alart;
 
 public partial class SelriVio_Admin_Info : System.Web.UI.Page
 {

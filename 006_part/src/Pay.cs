@@ -12,8 +12,9 @@ using RALVIBEX.Dal;
 using RALVIBEX.Entitys;
 using RALVIBEX.Bll.Base;
 using RALVIBEX.Dal.Base;
+using RALVIBEX.Plant.MethodClass;
 
-public partial class Pay : RALVIBEX.Bll.PageHeader
+public partial class Pay : RALVIBEX.Plant.PageBase.PageHeader
 {
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -18,13 +18,12 @@ fi
 # 布置站点：代码与页面每次覆盖，数据（App_Data、UploadFiles、DataBackup）保留
 mkdir -p "$SITE/bin" "$SITE/App_Data" "$SITE/UploadFiles" "$SITE/Images" "$SITE/SelriVio/DataBackup" "$SITE/SelriVio/js"
 cp 004_ASP/bin/Debug/*.dll "$SITE/bin/"
-cp 004_ASP/src/Global.asax 004_ASP/src/web.config "$SITE/"
+cp -r 004_ASP/src/Global.asax 004_ASP/src/web.config 004_ASP/src/App_Browsers "$SITE/"
 cp 004_ASP/src/App_Data/MyData.sql "$SITE/App_Data/"
 cp 006_part/src/*.aspx "$SITE/"
 cp -r 006_part/src/Images 006_part/src/css "$SITE/"
-cp 005_part/src/*.aspx 005_part/src/*.htm "$SITE/SelriVio/" 2>/dev/null || true
-cp -r 005_part/src/css 005_part/src/js "$SITE/SelriVio/" 2>/dev/null || true
-cp 005_part/src/Images/* "$SITE/SelriVio/Images/" 2>/dev/null || true
+cp 005_part/src/*.aspx 005_part/src/*.htm "$SITE/SelriVio/"
+cp -r 005_part/src/css 005_part/src/js 005_part/src/Images "$SITE/SelriVio/"
 cp "$root/.run/npm/node_modules/jquery/dist/jquery.min.js" "$SITE/SelriVio/js/jquery-3.4.1.min.js"
 if [ ! -f "$SITE/App_Data/MyData.mdb" ]; then
     sqlite3 "$SITE/App_Data/MyData.mdb" < 004_ASP/src/App_Data/MyData.sql

@@ -153,6 +153,7 @@ public partial class SelriVio_Admin_Book : System.Web.UI.Page
         t_BookUpdateAudit tUpdate=new t_BookUpdateAudit();
         tFilter.Sn = str;
         tUpdate.Filter = tFilter;
+        tUpdate.Items.audit = true;
         tUpdate.connectionType = false;
         tUpdate.RunBusiness();
     }

@@ -41,7 +41,7 @@ class Browser(requests.Session):
         r.encoding = "utf-8"
         return r
 
-    def submit(self, path, fields, button=None, files=None, page=None):
+    def submit(self, path, fields, button=None, files=None, page=None, **kw):
         """像浏览器一样提交 WebForms 表单：带上页面的隐藏字段"""
         page = page if page is not None else self.open(path).text
         data = dict(re.findall(r'<input type="hidden" name="([^"]+)" id="[^"]*" value="([^"]*)"', page))
@@ -49,7 +49,7 @@ class Browser(requests.Session):
         data.update(fields)
         if button:
             data[button[0]] = button[1]
-        r = self.post(URL + path, data=data, files=files)
+        r = self.post(URL + path, data=data, files=files, **kw)
         r.encoding = "utf-8"
         return r
 
@@ -58,3 +58,34 @@ class Browser(requests.Session):
 def browser():
     with Browser() as b:
         yield b
+
+
+def login(b, user="admin", password="admin", code=None):
+    """打开登录页，取验证码图片写下的 CheckCode，提交登录"""
+    page = b.open("SelriVio/Admin_Login.aspx").text
+    b.open("SelriVio/ValidateCode.aspx")
+    code = b.cookies.get("CheckCode") if code is None else code
+    return b.submit("SelriVio/Admin_Login.aspx", {"username": user, "password": password, "code": code, "bt_OK.x": "3", "bt_OK.y": "3"},
+                    page=page, allow_redirects=False)
+
+
+@pytest.fixture
+def admin(browser):
+    assert login(browser).headers["Location"].endswith("/SelriVio/index.htm")
+    return browser
+
+
+def checkbox_names(page):
+    """列表中每一行复选框的 值 -> 名称"""
+    boxes = {}
+    for tag in re.findall(r'<input[^>]*type="checkbox"[^>]*>', page):
+        name, value = re.search(r'name="([^"]+)"', tag), re.search(r'value="([^"]*)"', tag)
+        if name and value:
+            boxes[value.group(1)] = name.group(1)
+    return boxes
+
+
+def row_button(page, marker, control):
+    """列表中含有 marker 的那一行里某个按钮的名称"""
+    row = next(r for r in re.findall(r"<tr[^>]*>.*?</tr>", page, re.S) if marker in r)
+    return re.search(r'name="([^"]*\$%s)"' % control, row).group(1)

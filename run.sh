@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # 启动网站：构建，按 DESIGN 布置站点，数据库缺少时由结构文件新建（从不重置），
 # 在 127.0.0.1 上启动 fastcgi-mono-server4 与 nginx；停止本命令时两者一同停止。
-# 可设：SITE（站点目录，默认 ./site）、PORT（默认 8080）、FCGI_PORT（默认 PORT+1000）、
+# 另在 127.0.0.1:SMTP_PORT 启动 SMTP 替身（python3-aiosmtpd），它打印收到的每封邮件。
+# 可设：SITE（站点目录，默认 ./site）、PORT（默认 8080）、FCGI_PORT（默认 PORT+1000）、SMTP_PORT（默认 2525）、
 # SITE_HOME（站点进程的 HOME，用户设置即试用信息存于其下，默认 HOME）
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -9,6 +10,7 @@ root="$(pwd)"
 SITE="${SITE:-$root/site}"
 PORT="${PORT:-8080}"
 FCGI_PORT="${FCGI_PORT:-$((PORT + 1000))}"
+SMTP_PORT="${SMTP_PORT:-2525}"
 
 dotnet build 004_ASP/RALVIBEX.Web.csproj -nologo -v q
 if [ ! -f "$root/.run/npm/node_modules/jquery/dist/jquery.min.js" ]; then
@@ -19,6 +21,7 @@ fi
 mkdir -p "$SITE/bin" "$SITE/App_Data" "$SITE/UploadFiles" "$SITE/Images" "$SITE/SelriVio/DataBackup" "$SITE/SelriVio/js"
 cp 004_ASP/bin/Debug/*.dll "$SITE/bin/"
 cp -r 004_ASP/src/Global.asax 004_ASP/src/web.config 004_ASP/src/App_Browsers "$SITE/"
+sed -i "s/port=\"2525\"/port=\"$SMTP_PORT\"/" "$SITE/web.config"
 cp 004_ASP/src/App_Data/MyData.sql "$SITE/App_Data/"
 cp 006_part/src/*.aspx "$SITE/"
 cp -r 006_part/src/Images 006_part/src/css "$SITE/"
@@ -67,6 +70,8 @@ stop() {
 trap stop EXIT
 trap 'exit 0' INT TERM
 
+/usr/bin/python3 -u -m aiosmtpd -n -l 127.0.0.1:"$SMTP_PORT" &
+pids+=($!)
 HOME="${SITE_HOME:-$HOME}" MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:"$FCGI_PORT" > "$run/mono.log" 2>&1 &
 pids+=($!)
 nginx -c "$run/nginx.conf" -g "daemon off;" &
@@ -74,4 +79,5 @@ pids+=($!)
 
 echo "网站地址: http://127.0.0.1:$PORT/"
 echo "后台: http://127.0.0.1:$PORT/SelriVio/Admin_Login.aspx （用户 admin，密码 admin）"
+echo "SMTP 替身: 127.0.0.1:$SMTP_PORT（收到的邮件打印在下面）"
 wait -n "${pids[@]}"

@@ -26,14 +26,15 @@ free_port() { python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1",
 port=$(free_port)
 fcgi_port=$(free_port)
 mkdir -p "$tmp/site_home"
-SITE="$tmp/site" PORT="$port" FCGI_PORT="$fcgi_port" SITE_HOME="$tmp/site_home" ./run.sh > "$tmp/run.log" 2>&1 &
+smtp_port=$(free_port)
+SITE="$tmp/site" PORT="$port" FCGI_PORT="$fcgi_port" SMTP_PORT="$smtp_port" SITE_HOME="$tmp/site_home" ./run.sh > "$tmp/run.log" 2>&1 &
 site_pid=$!
 for i in $(seq 1 120); do
     curl -s -o /dev/null "http://127.0.0.1:$port/Contact.aspx" && break
     sleep 1
 done
 
-SITE_URL="http://127.0.0.1:$port/" SITE_DIR="$tmp/site" SITE_HOME="$tmp/site_home" \
+SITE_URL="http://127.0.0.1:$port/" SITE_DIR="$tmp/site" RUN_LOG="$tmp/run.log" \
     /usr/bin/python3 -m pytest -q -p no:cacheprovider tests/http | tee "$tmp/http.log"
 summary="$(tail -n 1 "$tmp/http.log")"
 count() { local n; n=$(grep -o "[0-9]* $1" <<<"$summary" | tr -dc '0-9'); echo "${n:-0}"; }

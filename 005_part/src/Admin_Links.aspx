@@ -46,7 +46,7 @@
                                         <td align="center" nowrap><%#FunClass.FunCtrl.Links(DataBinder.Eval(Container.DataItem,"LinkType"),0)%></td>
                                         <td align="center" nowrap>
                                             <asp:Label ID="txtSn" runat="server" Visible="False" Text='<%# DataBinder.Eval(Container.DataItem,"Sn")%>'></asp:Label>
-                                            <asp:TextBox ID="txtSort" class="ipts" runat="server" Text='<%# DataBinder.Eval(Container.DataItem,"psort")%>' size="5"></asp:TextBox></td>
+                                            <asp:TextBox ID="txtSort" class="ipts" runat="server" Text='<%# DataBinder.Eval(Container.DataItem,"sort")%>' size="5"></asp:TextBox></td>
                                     </tr>
                                 </ItemTemplate>
                             </asp:Repeater>

@@ -111,7 +111,7 @@ public partial class SelriVio_Admin_Mail : System.Web.UI.Page
     /// <param name="MessageSubject">主题</param>
     /// <param name="MessageBody">内容</param>
     /// <param name="priority">优先级：0低，1普通，2高</param>
-    /// <param name="fileurl">附件路径</param>
+    /// <param name="fileurl">附件文件名（随表单上传的文件）</param>
     /// <returns>是否发送成功</returns>
     public bool Send(MailAddress MessageFrom, string MessagePass, string MessageTo, string MessageSubject, string MessageBody, int priority, string fileurl)
     {
@@ -139,12 +139,10 @@ public partial class SelriVio_Admin_Mail : System.Web.UI.Page
 
             if (fileurl != "")
             {
-                message.Attachments.Add(new Attachment(fileurl)); //添加附件
+                message.Attachments.Add(new Attachment(FileUpload1.PostedFile.InputStream, fileurl)); //添加附件：上传的文件
             }
 
-            SmtpClient client = new SmtpClient();
-            client.Host = "smtp.sina.com";
-            client.Port = 25;
+            SmtpClient client = new SmtpClient(); //服务器与端口取自 web.config 的 system.net/mailSettings
             client.Credentials = new NetworkCredential(MessageFrom.ToString(), MessagePass);
             client.Send(message);
             return true;

@@ -27,7 +27,7 @@ public class SelriVio_Admin_Html : System.Web.UI.Page
             lb_Result.Text = (Server.MapPath("../Default.aspx"));
         }
 
-        lb_FileUrl.Text = Server.MapPath("../Default.aspx");
+        lb_FileUrl.Text = Request.Url.GetLeftPart(UriPartial.Authority) + ResolveUrl("~/Default.aspx");
     }
     protected void lbtn_Default_Click(object sender, EventArgs e)
     {

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="SelriVio_Admin_DataListAjax" %>

@@ -22,11 +22,6 @@ namespace System.Data.OleDb
         {
         }
 
-        public OleDbConnection(string connectionString)
-        {
-            ConnectionString = connectionString;
-        }
-
         public string ConnectionString
         {
             get { return mConnectionString; }
@@ -179,13 +174,6 @@ namespace System.Data.OleDb
             CommandType = CommandType.Text;
             CommandTimeout = 30;
             UpdatedRowSource = UpdateRowSource.None;
-        }
-
-        public OleDbCommand(string commandText, OleDbConnection connection)
-            : this()
-        {
-            CommandText = commandText;
-            Connection = connection;
         }
 
         public string CommandText { get; set; }

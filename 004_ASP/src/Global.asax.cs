@@ -137,6 +137,14 @@ this.Context.RewritePath(newurl9);
             string newurl11 = Regex.Replace(url, pattern11, replacement11, RegexOptions.Compiled | RegexOptions.IgnoreCase);
             this.Context.RewritePath(newurl11);
         }
+        //后台留言分页：放在 bookPage 之后，bookPagesN.aspx 由它决定
+        string pattern12 = @"bookPages(.[0-9]*).aspx";
+        string replacement12 = @"Admin_Book.aspx?page=$1";
+        if (Regex.IsMatch(url, pattern12, RegexOptions.Compiled | RegexOptions.IgnoreCase))
+        {
+            string newurl12 = Regex.Replace(url, pattern12, replacement12, RegexOptions.Compiled | RegexOptions.IgnoreCase);
+            this.Context.RewritePath(newurl12);
+        }
     #endregion
     }
 

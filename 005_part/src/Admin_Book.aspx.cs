@@ -24,6 +24,10 @@ public partial class SelriVio_Admin_Book : System.Web.UI.Page
         {
             _action = Request.QueryString["action"].Trim().ToString();
         }
+        if (Request.QueryString["page"] != null)
+        {
+            currPage = Request.QueryString["page"].Trim().ToString();
+        }
         panList.Visible = true;
         panLook.Visible = false;
         if (!IsPostBack)
@@ -108,7 +112,7 @@ public partial class SelriVio_Admin_Book : System.Web.UI.Page
             tQuery.RunBusiness();
             if (tQuery.Items.Tables[0].Rows.Count > 0)
             {
-                MyPage.Text = FunClass.BindPage(RepList, tQuery.Items.Tables[0], tQuery.Items.Tables[0].Rows.Count, 20, currPage, 0, "bookPage");
+                MyPage.Text = FunClass.BindPage(RepList, tQuery.Items.Tables[0], tQuery.Items.Tables[0].Rows.Count, 20, currPage, 0, "bookPages");
             }
             else
             {

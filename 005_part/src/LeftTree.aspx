@@ -24,6 +24,8 @@
             <h4>内容</h4>
             <a href="Admin_Info.aspx?action=mag" target="main">文章管理</a>
             <a href="Admin_Info.aspx?action=add" target="main">添加文章</a>
+            <a href="Admin_New.aspx?action=mag" target="main">最新动态管理</a>
+            <a href="Admin_New.aspx?action=add" target="main">添加最新动态</a>
             <a href="Admin_Case.aspx?action=mag" target="main">成功案例管理</a>
             <a href="Admin_Case.aspx?action=add" target="main">添加成功案例</a>
             <a href="Admin_Links.aspx?action=mag" target="main">友情链接管理</a>

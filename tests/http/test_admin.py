@@ -1,4 +1,4 @@
-"""后台：登录与试用检查、菜单、管理员、工作室信息、留言、文章（A1–A5、A7）"""
+"""后台：登录与试用检查、菜单、管理员、工作室信息、留言、文章、最新动态（A1–A5、A7、A14）"""
 import re
 
 from conftest import Browser, alert, checkbox_names, login, row_button, sql, text
@@ -150,6 +150,16 @@ def test_a5_guestbook_reply_audit_delete(admin):
     assert sql("SELECT userName FROM Book") == [("留言乙",)]
 
 
+def test_a5_guestbook_list_page_two_shows_the_oldest(admin):
+    sql("DELETE FROM Book")
+    for i in range(21):
+        sql("INSERT INTO Book(userName, content, ip) VALUES(?, '内容', '1.2.3.4')", "访客%02d" % i)
+    first = admin.open("SelriVio/Admin_Book.aspx").text
+    assert 'href="bookPages2.aspx"' in first and "访客00" not in first
+    second = text(admin.open("SelriVio/bookPages2.aspx").text)
+    assert "访客00" in second and "访客01" not in second
+
+
 def info_fields(title, content="<p>文章正文</p>"):
     return {"txttitle": title, "ddlSource": "2", "ddlType": "3", "txtContent": content}
 
@@ -184,3 +194,27 @@ def test_a7_articles_add_search_edit_delete(admin, browser):
     assert alert(admin.submit("SelriVio/Admin_Info.aspx?action=mag", checked, ("bt_Del", "删除选中"), page=page).text) == "成功删除数据！"
     assert sql("SELECT Title FROM Info") == [("其他",)]
     assert "改过的文章" not in text(browser.open("infoType0.aspx").text)
+
+
+def test_a14_news_add_edit_delete_and_page_two(admin, browser):
+    sql("DELETE FROM MyNew")
+    add, ok = "SelriVio/Admin_New.aspx?action=add", ("btn_OK", "提交")
+    for content in ["动态一", "动态二"]:
+        assert alert(admin.submit(add, {"txtContent": content}, ok).text) == "成功添加最新动态！"
+    sn = sql("SELECT Sn FROM MyNew WHERE Content='动态一'")[0][0]
+    path = "SelriVio/Admin_New.aspx?action=edit&sn=%d" % sn
+    assert alert(admin.submit(path, {"txtContent": "动态一改"}, ok).text) == "成功修改最新动态！"
+    assert alert(admin.open("SelriVio/Admin_New.aspx?action=edit&sn=99999").text) == "不存在或已删除！"
+    news = text(browser.open("MyNew.aspx").text)
+    assert news.index("动态二") < news.index("动态一改")
+
+    page = admin.open("SelriVio/Admin_New.aspx?action=mag").text
+    other = sql("SELECT Sn FROM MyNew WHERE Content='动态二'")[0][0]
+    r = admin.submit("SelriVio/Admin_New.aspx?action=mag", {checkbox_names(page)[str(other)]: "on"}, ("bt_Del", "删除选中"), page=page)
+    assert alert(r.text) == "成功删除数据！"
+    assert sql("SELECT Content FROM MyNew") == [("动态一改",)]
+
+    for i in range(15):
+        sql("INSERT INTO MyNew(Content, times) VALUES(?, '2026-12-01 00:00:00')", "批量%d" % i)
+    assert "动态一改" not in admin.open("SelriVio/Admin_New.aspx?action=mag").text
+    assert "动态一改" in text(admin.open("SelriVio/newPage2.aspx").text)

@@ -113,6 +113,7 @@ namespace RALVIBEX.Dal
                     cmd.Parameters.Add(Driver.GetParameter("@Pay", pEntitys.Pay));
                     break;
             }
+            AddCommandFilter(cmd, filter);
             return cmd;
         }
 			

@@ -219,8 +219,8 @@ namespace RALVIBEX.Dal
         {
             private string mSn;
             /// <summary>
-            /// The builder lives as long as the filter. Every GetFilter call appends to what
-            /// earlier calls built.
+            /// The builder lives as long as the filter. Every GetFilter call clears it first, so a
+            /// filter can be used again.
             /// </summary>
             private StringBuilder appSB = new StringBuilder();
             /// <summary>
@@ -257,7 +257,7 @@ namespace RALVIBEX.Dal
             public override string GetFilter()
             {
                 // "1=1" lets each optional part start with " and ".
-                appSB.Append("1=1");
+                appSB.Clear().Append("1=1");
 
                 if (Sn != null && Sn != "")
                 {

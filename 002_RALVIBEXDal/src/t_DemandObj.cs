@@ -212,7 +212,7 @@ namespace RALVIBEX.Dal
                 private ArrayList colls = new ArrayList();
                 public override string GetFilter()
                 {
-                    appSB.Append("1=1");
+                    appSB.Clear().Append("1=1");
                     if (Sn != null && Sn != "")
                     {
                         // A null or empty Sn adds no condition. This test has to stay the same as
@@ -254,6 +254,7 @@ namespace RALVIBEX.Dal
                 /// <returns></returns>
                 public override IDataParameter[] GetParamenters()
                 {
+                    colls.Clear();
                     // Uses the same conditions in the same order as GetFilter, so each placeholder
                     // written there gets exactly one parameter here.
                     if (Sn != null && Sn != "")

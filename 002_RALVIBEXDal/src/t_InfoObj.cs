@@ -242,8 +242,8 @@ namespace RALVIBEX.Dal
             private string m_Types;
             private string m_Title;
             /// <summary>
-            /// Both the builder and the list live as long as the filter. Repeated calls append to
-            /// earlier results.
+            /// Both the builder and the list live as long as the filter. Each call clears them first,
+            /// so repeated calls give the same result.
             /// </summary>
             private StringBuilder appSB = new StringBuilder();
             private ArrayList colls = new ArrayList();
@@ -298,7 +298,7 @@ namespace RALVIBEX.Dal
             public override string GetFilter()
             {
                 // "1=1" lets each condition below start with " and ", in any combination.
-                appSB.Append("1=1");
+                appSB.Clear().Append("1=1");
 
                 if (Sn != null && Sn != "")
                 {
@@ -335,6 +335,7 @@ namespace RALVIBEX.Dal
             /// <returns></returns>
             public override IDataParameter[] GetParamenters()
             {
+                colls.Clear();
                 IDataParameter paramId;
                 IDataParameter paramType;
                 IDataParameter paramTitle;

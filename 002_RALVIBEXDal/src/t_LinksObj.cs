@@ -231,7 +231,7 @@ namespace RALVIBEX.Dal
                 private ArrayList colls = new ArrayList();
                 public override string GetFilter()
                 {
-                    appSB.Append("1=1");
+                    appSB.Clear().Append("1=1");
                     if (Sn != null && Sn != "")
                     {
                         appSB.Append(string.Format(" and {0}=@{0}", "Sn", Sn));
@@ -271,6 +271,7 @@ namespace RALVIBEX.Dal
                 /// <returns></returns>
                 public override IDataParameter[] GetParamenters()
                 {
+                    colls.Clear();
                     // Uses the same conditions in the same order as GetFilter, so each placeholder
                     // written there gets exactly one parameter here.
                     if (Sn != null && Sn != "")

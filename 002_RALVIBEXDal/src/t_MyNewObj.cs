@@ -119,7 +119,7 @@ namespace RALVIBEX.Dal
 
         public override string GetFilter()
         {
-            appSB.Append("1=1");
+            appSB.Clear().Append("1=1");
             if(Sn != null && Sn != "")
             {
                 appSB.Append(string.Format(" and {0}=@{0}", "Sn", Sn));

@@ -247,8 +247,8 @@ namespace RALVIBEX.Dal
         {
             private string mSn;
             /// <summary>
-            /// The builder lives as long as the filter. Every GetFilter call appends to the text
-            /// from earlier calls.
+            /// The builder lives as long as the filter. Every GetFilter call clears it first, so a
+            /// filter can be used again.
             /// </summary>
             private StringBuilder appSB = new StringBuilder();
             /// <summary>
@@ -286,7 +286,7 @@ namespace RALVIBEX.Dal
             {
                 // "1=1" lets every optional condition start with " and ", whichever of them are
                 // present.
-                appSB.Append("1=1");
+                appSB.Clear().Append("1=1");
 
                 if (Sn != null && Sn != "")
                 { 

@@ -148,7 +148,10 @@ namespace RALVIBEX.Data
 		{
 			mConnection.Close();
 			if (mTransaction != null)
+			{
 				mTransaction.Dispose();
+				mTransaction = null;
+			}
 		}
 
 		/// <summary>

@@ -32,8 +32,8 @@ public class global_asax : System.Web.HttpApplication
         //文章伪静态化
         string pattern1 = @"infoPage(.[0-9]*).aspx";
         string replacement1 = @"Info.aspx?page=$1";
-        // This pattern is identical to pattern6, so a URL rewritten here is always rewritten again
-        // to Admin_Info.aspx further down.
+        // Under SelriVio/ pattern6 also matches, so an admin URL is rewritten again to
+        // Admin_Info.aspx further down; a public URL stays on Info.aspx.
         if (Regex.IsMatch(url, pattern1, RegexOptions.Compiled | RegexOptions.IgnoreCase))
         {
             string newurl2 = Regex.Replace(url, pattern1, replacement1, RegexOptions.Compiled | RegexOptions.IgnoreCase);
@@ -74,10 +74,10 @@ public class global_asax : System.Web.HttpApplication
             this.Context.RewritePath(newurl5);
         }
         #region 后台管理员
-        // This block runs after pattern1 with the same pattern, so it decides where
-        // "infoPageN.aspx" finally goes.
-        string pattern6 = @"infoPage(.[0-9]*).aspx";
-        string replacement6 = @"Admin_Info.aspx?action=mag&page=$1";
+        // Only the admin folder's "SelriVio/infoPageN.aspx"; this block runs after pattern1, so
+        // it decides where that URL finally goes.
+        string pattern6 = @"SelriVio/infoPage(.[0-9]*).aspx";
+        string replacement6 = @"SelriVio/Admin_Info.aspx?action=mag&page=$1";
         if (Regex.IsMatch(url, pattern6, RegexOptions.Compiled | RegexOptions.IgnoreCase))
         {
             string newurl6 = Regex.Replace(url, pattern6, replacement6, RegexOptions.Compiled | RegexOptions.IgnoreCase);

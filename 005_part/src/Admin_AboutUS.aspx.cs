@@ -21,13 +21,17 @@ public class SelriVio_Admin_AboutUS : System.Web.UI.Page
     #endregion
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (FunClass.AdminCookie() == null)//保存（回发）也要先登录
+        {
+            Response.Redirect("Admin_Login.aspx");
+        }
         if (Request.QueryString["action"] != null)//点击导航按钮头
         {
             _action = Request.QueryString["action"].Trim().ToString();
         }
         if (!IsPostBack)
         {
-            HttpCookie cookies = Request.Cookies["info"];
+            HttpCookie cookies = FunClass.AdminCookie();
             if (cookies != null)
             {
                 if (_action != "")

@@ -17,9 +17,9 @@ public partial class SelriVio_Admin_Admin : System.Web.UI.Page
     public HttpCookie cookies;
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Cookies["info"] != null)
+        if (FunClass.AdminCookie() != null)
         {
-            cookies = Request.Cookies["info"];
+            cookies = FunClass.AdminCookie();
         }
         else
         {
@@ -97,7 +97,7 @@ public partial class SelriVio_Admin_Admin : System.Web.UI.Page
             t_AdminADD tAdd = new t_AdminADD();
             tAdd.Items.Locked = add_Locked.Checked;
             tAdd.Items.PassWords = FunClass.Encrypt(add_password.Text.Trim(), "sha1");
-            tAdd.Items.Purview = add_super.Checked ? 1 : 0;
+            tAdd.Items.Purview = add_super.Checked && cookies["purview"].ToString() == "1" ? 1 : 0;//只有超级管理员能授予超级管理员
             tAdd.Items.UserMaxUp = add_UserMaxUp.Text.Trim();
             tAdd.Items.UserName = add_UserName.Text.Trim();
             tAdd.connectionType = false;
@@ -119,7 +119,7 @@ public partial class SelriVio_Admin_Admin : System.Web.UI.Page
             tUpdate.Filter = tFilter;
             tUpdate._type = "info";
             tUpdate.Items.Locked = edit_Locked.Checked;
-            tUpdate.Items.Purview = edit_super.Checked ? 1 : 0;
+            tUpdate.Items.Purview = edit_super.Checked && cookies["purview"].ToString() == "1" ? 1 : 0;
             tUpdate.Items.UserMaxUp = edit_UserMaxUp.Text.Trim();
             tUpdate.connectionType = false;
             tUpdate.RunBusiness(true);
@@ -134,6 +134,11 @@ public partial class SelriVio_Admin_Admin : System.Web.UI.Page
     {
         try
         {
+            if (cookies["purview"].ToString() != "1" && cookies["sn"].ToString() != _sn.ToString())
+            {
+                FunClass.Alart.ShowAlart(HttpContext.Current, "对不起，您只能修改自己的密码！", FunClass.Alart.AlartState.Warning, "Admin_Admin.aspx?action=mag");
+                return;
+            }
             t_AdminObj.FileterSn tFilter = new t_AdminObj.FileterSn();
             t_AdminUpdate tUpdate = new t_AdminUpdate();
             tFilter.Sn = _sn.ToString();

@@ -16,6 +16,10 @@ public partial class SelriVio_Admin_Book : System.Web.UI.Page
     private string _action = "";
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (FunClass.AdminCookie() == null)
+        {
+            Response.Redirect("Admin_Login.aspx");
+        }
         if (Request.QueryString["sn"] != null)
         {
             sn = Request.QueryString["sn"].Trim().ToString();

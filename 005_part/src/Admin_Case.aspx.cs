@@ -40,9 +40,9 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         //身份验证
-        if (Request.Cookies["info"] != null)
+        if (FunClass.AdminCookie() != null)
         {
-            cookies = Request.Cookies["info"];
+            cookies = FunClass.AdminCookie();
         }
         else
         {
@@ -130,7 +130,7 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
             }
             if (_str.IndexOf(',') > -1)
             {
-                string[] Str_array = _str.Split(',');
+                string[] Str_array = _str.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
                 for (int i = 0; i < Str_array.Length; i++)
                 {
@@ -280,7 +280,7 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
         try
         {
             string savePath = "UploadFiles";
-            string now = System.DateTime.Now.ToString("yyyyMMddhhmmss");
+            string now = System.DateTime.Now.ToString("yyyyMMddHHmmss");
             string url = "";
             string url_X = "";
             if (FileUpload1.HasFile == true)
@@ -288,7 +288,9 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
                 //获得客户端的 MIME 内容类型。
                 string strContentType;
                 strContentType = FileUpload1.PostedFile.ContentType;
-                if (strContentType == "image/bmp" || strContentType == "image/gif" || strContentType == "image/pjpeg")
+                //jpg：旧版 IE 报 image/pjpeg，现在的浏览器报 image/jpeg；扩展名也只能是图片的
+                if ((strContentType == "image/bmp" || strContentType == "image/gif" || strContentType == "image/pjpeg" || strContentType == "image/jpeg")
+                    && System.Text.RegularExpressions.Regex.IsMatch(FileUpload1.PostedFile.FileName, @"\.(bmp|gif|jpg|jpeg)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                 {
                     //取得预上传文件的文件名。
                     string filename = FileUpload1.PostedFile.FileName;
@@ -310,6 +312,7 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
                     else
                     {
                         FunClass.Alart.ShowAlart(HttpContext.Current, "文件已经存在，请重命名后上传！", FunClass.Alart.AlartState.提示, "Admin_Case.aspx?action=mag");
+                        return;
                     }
                 }
             }
@@ -335,7 +338,7 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
         try
         {
             string savePath = "UploadFiles";
-            string now = System.DateTime.Now.ToString("yyyyMMddhhmmss");
+            string now = System.DateTime.Now.ToString("yyyyMMddHHmmss");
             string url = "";
             string url_X = "";
             if (FileUpload1.HasFile == true)
@@ -343,7 +346,9 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
                 //获得客户端的 MIME 内容类型。
                 string strContentType;
                 strContentType = FileUpload1.PostedFile.ContentType;
-                if (strContentType == "image/bmp" || strContentType == "image/gif" || strContentType == "image/pjpeg")
+                //jpg：旧版 IE 报 image/pjpeg，现在的浏览器报 image/jpeg；扩展名也只能是图片的
+                if ((strContentType == "image/bmp" || strContentType == "image/gif" || strContentType == "image/pjpeg" || strContentType == "image/jpeg")
+                    && System.Text.RegularExpressions.Regex.IsMatch(FileUpload1.PostedFile.FileName, @"\.(bmp|gif|jpg|jpeg)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                 {
                     //取得预上传文件的文件名。
                     string filename = FileUpload1.PostedFile.FileName;
@@ -375,6 +380,7 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
                     else
                     {
                         FunClass.Alart.ShowAlart(HttpContext.Current, "文件已经存在，请重命名后上传！", FunClass.Alart.AlartState.提示, "Admin_Case.aspx?action=mag");
+                        return;
                     }
                 }
             }
@@ -438,6 +444,7 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
         Graphics g = Graphics.FromImage(img);
         g.DrawImage(waterImg, new Rectangle(img.Width - waterImg.Width, img.Height - waterImg.Height, waterImg.Width, waterImg.Height), 0, 0, waterImg.Width, waterImg.Height, GraphicsUnit.Pixel);
         g.Dispose();
+        waterImg.Dispose();
 
         //保存文件
         img.Save(Path_syp);
@@ -462,6 +469,8 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
 
         g.DrawString(addText, f, b, 14, 14);
         g.Dispose();
+        f.Dispose();
+        b.Dispose();
 
         //保存文件
         img.Save(Path_sy);
@@ -500,7 +509,7 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
         //上一段设置好图片质量
         ngGraphics.DrawImage(SurceBitmap, new Rectangle(0, 0, width, height), new Rectangle(0, 0, SurceBitmap.Width, SurceBitmap.Height), GraphicsUnit.Pixel);
 
-        bitmap.Save(reSizePicPath, System.Drawing.Imaging.ImageFormat.Jpeg);//保存图片
+        bitmap.Save(reSizePicPath, SurceBitmap.RawFormat);//保存图片：与原图同一格式
         ngGraphics.Dispose();
         bitmap.Dispose();
         SurceBitmap.Dispose();

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 
@@ -12,6 +13,10 @@ public class SelriVio_Admin_DataList : Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (RALVIBEX.Plant.FunClass.FunClass.AdminCookie() == null)
+        {
+            Response.Redirect("Admin_Login.aspx");
+        }
         if (!IsPostBack)
         {
             fileList = ReadDirectory();
@@ -32,7 +37,7 @@ public class SelriVio_Admin_DataList : Page
                 {
                     foreach (FileInfo file in files)
                     {
-                        html.Append("<a onclick=test('" + file.Name + "') style='cursor:hand;'>" + file.Name + "</a><br />");
+                        html.Append("<a onclick=\"test('" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(file.Name)) + "')\" style='cursor:hand;'>" + HttpUtility.HtmlEncode(file.Name) + "</a><br />");
                     }
                 }
             }

@@ -11,7 +11,7 @@ public class SelriVio_Admin_DataListAjax : Page
     protected void Page_Load(object sender, EventArgs e)
     {
         string html;
-        if (Request.Cookies["info"] == null)
+        if (RALVIBEX.Plant.FunClass.FunClass.AdminCookie() == null)
         {
             html = "<font color=red>身份验证已过期，请重新登录！</font>";
         }
@@ -20,7 +20,7 @@ public class SelriVio_Admin_DataListAjax : Page
             string dname = (Request.Form["dname"] ?? "").Trim();
             try
             {
-                string backup = Server.MapPath("DataBackup/" + dname);
+                string backup = Server.MapPath("DataBackup/" + Path.GetFileName(dname));
                 string current = Server.MapPath("../App_Data/MyData.mdb");
                 if (dname == "" || !File.Exists(backup))
                     throw new Exception("备份数据库 " + dname + " 不存在");

@@ -32,7 +32,7 @@ public class SelriVio_Admin_Demand : Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Cookies["info"] == null)
+        if (FunClass.AdminCookie() == null)
         {
             Response.Redirect("Admin_Login.aspx");
         }

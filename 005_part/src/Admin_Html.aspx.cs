@@ -18,7 +18,7 @@ public class SelriVio_Admin_Html : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Cookies["info"] == null)
+        if (RALVIBEX.Plant.FunClass.FunClass.AdminCookie() == null)
         {
             Response.Redirect("Admin_Login.aspx");
         }
@@ -62,7 +62,7 @@ public class SelriVio_Admin_Html : System.Web.UI.Page
         }
         catch
         {
-            flag = false;
+            return false; //读取失败时不写文件
         }
         finally
         {

@@ -31,9 +31,9 @@ public class SelriVio_Admin_Links : Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Cookies["info"] != null)
+        if (FunClass.AdminCookie() != null)
         {
-            cookies = Request.Cookies["info"];
+            cookies = FunClass.AdminCookie();
         }
         else
         {

@@ -41,13 +41,15 @@ public partial class SelriVio_Admin_Login : System.Web.UI.Page
             }
             else
             {
-                if (String.Compare(Request.Cookies["CheckCode"].Value, code.Text.ToString().Trim(), true) != 0)
+                if (String.Compare((string)Session["CheckCode"], code.Text.ToString().Trim(), true) != 0)
                 {
                     FunClass.Alart.ShowAlart(HttpContext.Current, "对不起，验证码错误！", FunClass.Alart.AlartState.Warning, "Admin_Login.aspx");
                 }
                 else
                 {
-                    if (Request.Cookies["err"] != null && int.Parse(Request.Cookies["err"].Value.ToString()) > 4)
+                    // 登录失败次数按账号记在服务器上（最后一次失败后保留 30 分钟），满 5 次后不再受理
+                    string errKey = "err:" + username.Text.Trim();
+                    if (Cache[errKey] != null && (int)Cache[errKey] > 4)
                     {
                         FunClass.Alart.ShowAlart(HttpContext.Current, "兄弟,不要搞破坏行不？", FunClass.Alart.AlartState.Warning, "Admin_Login.aspx");
                     }
@@ -66,24 +68,17 @@ public partial class SelriVio_Admin_Login : System.Web.UI.Page
                             cookies = new HttpCookie("info");
                             cookies["sn"] = tQuery.Items.Tables[0].Rows[0]["ID"].ToString();
                             cookies["username"] = tQuery.Items.Tables[0].Rows[0]["UserName"].ToString();
-                            cookies["password"] = tQuery.Items.Tables[0].Rows[0]["PassWords"].ToString();
                             cookies["purview"] = tQuery.Items.Tables[0].Rows[0]["Purview"].ToString();
                             cookies["maxup"] = tQuery.Items.Tables[0].Rows[0]["UserMaxUp"].ToString();
                             cookies.Expires = System.DateTime.Now.AddMinutes(20);
                             Response.Cookies.Add(cookies);
+                            Session["info"] = cookies.Value;
                             Response.Redirect("index.htm");
                         }
                         else
                         {
-                            if (Request.Cookies["err"] == null)
-                            {
-                                Response.Cookies["err"].Value = "1";
-                                Response.Cookies["err"].Expires = System.DateTime.Now.AddMinutes(30);
-                            }
-                            else
-                            {
-                                Response.Cookies["err"].Value = Convert.ToString(int.Parse(Request.Cookies["err"].Value.ToString()) + 1);
-                            }
+                            object err = Cache[errKey];
+                            Cache.Insert(errKey, err == null ? 1 : (int)err + 1, null, System.DateTime.Now.AddMinutes(30), System.Web.Caching.Cache.NoSlidingExpiration);
                             FunClass.Alart.ShowAlart(HttpContext.Current, "账号或密码错误，登录失败！", FunClass.Alart.AlartState.Warning, "Admin_Login.aspx");
                         }
                     }

@@ -15,7 +15,7 @@
                     <tr class="Ctitle">
                         <td class="Ctitle" width="80" nowrap align="right"><b>发件邮箱:</b></td>
                         <td align="left"><asp:Label ID="lb_ServerUserName" runat="server"></asp:Label>
-                            <asp:Label ID="lb_ServerPassWord" runat="server" Visible="False"></asp:Label></td>
+                            <asp:Label ID="lb_ServerPassWord" runat="server" Visible="False" EnableViewState="False"></asp:Label></td>
                     </tr>
                     <tr class="Ctitle">
                         <td class="Ctitle" nowrap align="right"><b>发件人:</b></td>

@@ -31,7 +31,7 @@ public class SelriVio_Admin_New : System.Web.UI.Page
     /// </summary>
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Cookies["info"] == null)
+        if (FunClass.AdminCookie() == null)
         {
             Response.Redirect("Admin_Login.aspx");
         }

@@ -23,7 +23,7 @@ public class SelriVio_LeftTree : System.Web.UI.Page
         Panel1.Visible = false;
         if (!IsPostBack)
         {
-            HttpCookie cookies = Request.Cookies["info"];
+            HttpCookie cookies = RALVIBEX.Plant.FunClass.FunClass.AdminCookie();
             if (cookies != null)
             {
                 Panel1.Visible = true;
@@ -46,6 +46,7 @@ public class SelriVio_LeftTree : System.Web.UI.Page
             cookies.Expires = DateTime.Now.AddDays(-2.0);
             Response.Cookies.Set(cookies);
         }
+        Session.Remove("info");
         Response.Redirect("LeftTree.aspx");
     }
 }

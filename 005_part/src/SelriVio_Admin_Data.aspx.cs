@@ -28,7 +28,7 @@ public partial class SelriVio_Admin_Data : System.Web.UI.Page
     /// <param name="e"></param>
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Cookies["info"] == null)
+        if (FunClass.AdminCookie() == null)
         {
             Response.Redirect("Admin_Login.aspx");
         }
@@ -178,7 +178,7 @@ public partial class SelriVio_Admin_Data : System.Web.UI.Page
     {
         try
         {
-            Backup(Server.MapPath("../App_Data/MyData.mdb"), Server.MapPath("DataBackup/" + bkDBname.Text.Trim() + ".mdb"));  //实例化方法
+            Backup(Server.MapPath("../App_Data/MyData.mdb"), Server.MapPath("DataBackup/" + Path.GetFileName(bkDBname.Text.Trim()) + ".mdb"));  //实例化方法
             Alart.ShowAlart(HttpContext.Current, "成功备份数据库！", Alart.AlartState.infomation, "Admin_Data.aspx?action=mag");
         }
         catch (Exception ee)
@@ -209,12 +209,12 @@ public partial class SelriVio_Admin_Data : System.Web.UI.Page
     {
         try
         {
-            Recover(Server.MapPath("DataBackup/"+ backname .Text .Trim() ), Server.MapPath("../App_Data/MyData.mdb"));  //实例化方法
+            Recover(Server.MapPath("DataBackup/"+ Path.GetFileName(backname .Text .Trim()) ), Server.MapPath("../App_Data/MyData.mdb"));  //实例化方法
             Alart.ShowAlart(HttpContext.Current, "成功还原数据库！", Alart.AlartState.infomation, "Admin_Data.aspx?action=mag");
         }
         catch (Exception ee)
         {
-            Alart.ShowAlart(HttpContext.Current, "无法还原数据库！错误：" + ee.Message, Alart.AlartState.infomation, "Admin_Data.aspx?action=compact");
+            Alart.ShowAlart(HttpContext.Current, "无法还原数据库！错误：" + ee.Message, Alart.AlartState.infomation, "Admin_Data.aspx?action=restore");
         }  
     }
 
@@ -282,7 +282,7 @@ public partial class SelriVio_Admin_Data : System.Web.UI.Page
                     foreach (FileInfo file in files)
                     {
                         sb.Append("<tr onMouseOut=this.style.backgroundColor='' onMouseOver=this.style.backgroundColor='#BFDFFF'>");
-                        sb.Append("<td width=32% height=23 class=fl1><a href=" + file.FullName + ">" + file.Name + "</a></td>");   //文件名
+                        sb.Append("<td width=32% height=23 class=fl1><a href=DataBackup/" + HttpUtility.UrlPathEncode(file.Name) + ">" + file.Name + "</a></td>");   //文件名
                         sb.Append("<td width=16% height=23 class=fl1>" + Convert.ToString(file.Length / 1024) + " K</td>");   //文件大小
                         sb.Append("<td width=21% align=center class=fl1>" + GetFileInfomation.GetTypeName(file.FullName) + "</td>"); //文档类型
                         sb.Append("<td width=22% align=center class=fl1>" + file.CreationTime + "</td>"); //创建日间

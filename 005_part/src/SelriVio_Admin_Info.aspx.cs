@@ -25,7 +25,7 @@ public partial class SelriVio_Admin_Info : System.Web.UI.Page
     /// </summary>
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Cookies["info"] == null)
+        if (FunClass.AdminCookie() == null)
         {
             Response.Redirect("Admin_Login.aspx");
         }
@@ -118,7 +118,7 @@ public partial class SelriVio_Admin_Info : System.Web.UI.Page
                     idstr = idstr + chk.Value.ToString() + ",";
                 }
             }
-            string[] _strIdAry = idstr.Split(','); //存储id的数组
+            string[] _strIdAry = idstr.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries); //存储id的数组
             //循环删除选中的编号
             foreach (string id in _strIdAry)
             {
@@ -148,7 +148,7 @@ public partial class SelriVio_Admin_Info : System.Web.UI.Page
     {
         key = this.keyword.Text.Trim(); //取得关键字
 
-        Response.Redirect("Admin_Info.aspx?action=mag&key=" + key);
+        Response.Redirect("Admin_Info.aspx?action=mag&key=" + HttpUtility.UrlEncode(key));
     }
     #endregion
 
@@ -168,6 +168,8 @@ public partial class SelriVio_Admin_Info : System.Web.UI.Page
                 break;
             case "del":  //进行删除
                 Del(_sn);
+                BindList(); //重新绑定
+                Panel2.Visible = true;
                 break;
         }
     }

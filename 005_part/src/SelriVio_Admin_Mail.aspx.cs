@@ -15,20 +15,17 @@ public partial class SelriVio_Admin_Mail : System.Web.UI.Page
     /// </summary>
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Cookies["info"] == null)
+        if (RALVIBEX.Plant.FunClass.FunClass.AdminCookie() == null)
         {
             Response.Redirect("Admin_Login.aspx");
         }
 
-        if (Request.QueryString["mail"] != null)
+        if (!IsPostBack && Request.QueryString["mail"] != null)
         {
             Email.Text = Request.QueryString["mail"].ToString(); //收件人地址
         }
 
-        if (!IsPostBack)
-        {
-            Query();
-        }
+        Query(); //每次读取：邮箱密码不放进视图状态
     }
 
     /// <summary>

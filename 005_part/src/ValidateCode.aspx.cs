@@ -6,14 +6,14 @@ using System.Web;
 using RALVIBEX.Plant.FunClass;
 
 /// <summary>
-/// 登录验证码图片：把随机码写入 cookie CheckCode，并画成图片
+/// 登录验证码图片：把随机码存入会话 CheckCode（登录时与输入比较），并画成图片
 /// </summary>
 public class SelriVio_ValidateCode : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
         string code = FunClass.RndNum.MyCode(4);
-        Response.Cookies.Add(new HttpCookie("CheckCode", code));
+        Session["CheckCode"] = code;
 
         using (Bitmap image = new Bitmap(60, 22))
         using (Graphics g = Graphics.FromImage(image))

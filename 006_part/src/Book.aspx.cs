@@ -48,7 +48,7 @@ public partial class Book : RALVIBEX.Plant.PageBase.PageHeader
             }
             catch
             {
-                RALVIBEX.Plant.FunClass.FunClass.Alart.ShowAlart(HttpContext.Current, "对不起，发生异常，留言失败！", RALVIBEX.Plant.FunClass.FunClass.Alart.AlartState.Success, "Book.aspx");
+                RALVIBEX.Plant.FunClass.FunClass.Alart.ShowAlart(HttpContext.Current, "对不起，发生异常，留言失败！", RALVIBEX.Plant.FunClass.FunClass.Alart.AlartState.Faile, "Book.aspx");
             }
         }
         else

@@ -157,7 +157,14 @@ public partial class Info : RALVIBEX.Plant.PageBase.PageHeader
         _filter.Types = "1";
         items.Filter = _filter;
         items.connectionType = true;
-        items.RunBusiness();
+        try
+        {
+            items.RunBusiness();
+        }
+        catch (Exception)
+        {
+            return "数据库连接出错！";
+        }
         //首栏选择为0
         if (strType == "0")
         {

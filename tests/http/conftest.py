@@ -1,5 +1,6 @@
 """HTTP 测试的共用部分：站点地址与数据库来自 test.sh 设的 SITE_URL、SITE_DIR。"""
 import html
+import io
 import json
 import os
 import re
@@ -7,6 +8,7 @@ import sqlite3
 
 import pytest
 import requests
+from PIL import Image, ImageDraw, ImageFont
 
 URL = os.environ.get("SITE_URL", "http://127.0.0.1:8080/")
 SITE = os.environ.get("SITE_DIR", "site")
@@ -60,13 +62,53 @@ def browser():
         yield b
 
 
+def _ink(im):
+    px = im.convert("L").load()
+    return [[px[x, y] < 128 for x in range(im.width)] for y in range(im.height)]
+
+
+def _glyph(c, font=ImageFont.truetype("/usr/share/fonts/truetype/dejavu/DejaVuSans-Bold.ttf", 16)):
+    im = Image.new("L", (30, 30), 255)
+    ImageDraw.Draw(im).text((5, 5), c, font=font, fill=0)
+    g = _ink(im)
+    xs = [x for x in range(30) if any(r[x] for r in g)]
+    ys = [y for y in range(30) if any(g[y])]
+    return [r[xs[0]:xs[-1] + 1] for r in g[ys[0]:ys[-1] + 1]]
+
+
+GLYPHS = {c: _glyph(c) for c in "ABCDEFGHJKLMNPQRSTUVWXYZ23456789"}  # RndNum.MyCode 用的字符，ValidateCode 的字体
+
+
+def read_code(gif):
+    """像人一样看验证码图片：从左到右逐字找最吻合的字形"""
+    g = _ink(Image.open(io.BytesIO(gif)))
+    h, w = len(g), len(g[0])
+    code, x = "", 0
+    while len(code) < 4:
+        while x < w and not any(g[y][x] for y in range(h)):
+            x += 1
+        best = None
+        for c, t in GLYPHS.items():
+            th, tw = len(t), len(t[0])
+            for dy in range(h - th + 1):
+                for dx in (-1, 0, 1):
+                    miss = sum(t[yy][xx] != (0 <= x + dx + xx < w and g[dy + yy][x + dx + xx]) for yy in range(th) for xx in range(tw))
+                    if best is None or miss / (th * tw) < best[0]:
+                        best = (miss / (th * tw), c, tw + dx)
+        code, x = code + best[1], x + best[2]
+    return code
+
+
 def login(b, user="admin", password="admin", code=None):
-    """打开登录页，取验证码图片写下的 CheckCode，提交登录"""
-    page = b.open("SelriVio/Admin_Login.aspx").text
-    b.open("SelriVio/ValidateCode.aspx")
-    code = b.cookies.get("CheckCode") if code is None else code
-    return b.submit("SelriVio/Admin_Login.aspx", {"username": user, "password": password, "code": code, "bt_OK.x": "3", "bt_OK.y": "3"},
-                    page=page, allow_redirects=False)
+    """打开登录页，读出验证码图片上的字（验证码只存在服务器的会话里），提交登录；认错了字就换一张再试"""
+    for _ in range(5):
+        page = b.open("SelriVio/Admin_Login.aspx").text
+        image = b.open("SelriVio/ValidateCode.aspx").content
+        r = b.submit("SelriVio/Admin_Login.aspx", {"username": user, "password": password, "code": code or read_code(image), "bt_OK.x": "3", "bt_OK.y": "3"},
+                     page=page, allow_redirects=False)
+        if code is not None or alert(r.text) != "对不起，验证码错误！":
+            return r
+    return r
 
 
 @pytest.fixture

@@ -1,7 +1,8 @@
 """后台：登录与试用检查、菜单、管理员、工作室信息、留言、文章、最新动态（A1–A5、A7、A14）"""
+import hashlib
 import re
 
-from conftest import Browser, alert, checkbox_names, login, row_button, sql, text
+from conftest import Browser, alert, checkbox_names, login, read_code, row_button, sql, text
 
 
 def test_a1_trial_starts_on_the_first_login_page_of_a_fresh_site():
@@ -27,6 +28,7 @@ def test_a1_login_with_the_code_from_the_code_image(browser):
     r = login(browser)
     assert r.status_code == 302 and r.headers["Location"].endswith("/SelriVio/index.htm")
     assert "username=admin" in browser.cookies.get("info")
+    assert sql("SELECT PassWords FROM Admin WHERE UserName='admin'")[0][0] not in browser.cookies.get("info")
     frames = browser.open("SelriVio/index.htm").text
     assert 'src="LeftTree.aspx"' in frames and 'name="main"' in frames
 
@@ -34,7 +36,8 @@ def test_a1_login_with_the_code_from_the_code_image(browser):
 def test_a1_code_image_is_a_picture(browser):
     r = browser.open("SelriVio/ValidateCode.aspx")
     assert r.headers["Content-Type"].startswith("image/gif") and r.content[:3] == b"GIF"
-    assert re.fullmatch(r"[A-Z0-9]{4}", browser.cookies.get("CheckCode"))
+    assert re.fullmatch(r"[A-Z0-9]{4}", read_code(r.content))
+    assert "CheckCode" not in browser.cookies  # 验证码只在服务器的会话里
 
 
 def test_a1_wrong_code_and_wrong_password_are_refused(browser):
@@ -44,10 +47,14 @@ def test_a1_wrong_code_and_wrong_password_are_refused(browser):
 
 
 def test_a1_five_failures_refuse_further_tries(browser):
+    sql("DELETE FROM Admin WHERE UserName='guesser'")
+    sql("INSERT INTO Admin(UserName, PassWords, Purview, UserMaxUp, Locked) VALUES('guesser', ?, 0, '500', 0)", hashlib.sha1(b"right").hexdigest().upper())
     for _ in range(5):
-        assert alert(login(browser, password="wrong").text) == "账号或密码错误，登录失败！"
-    assert alert(login(browser).text) == "兄弟,不要搞破坏行不？"
+        # 每次换一个新浏览器（没有旧的 cookie），失败次数照样累计
+        assert alert(login(Browser(), "guesser", "wrong").text) == "账号或密码错误，登录失败！"
+    assert alert(login(browser, "guesser", "right").text) == "兄弟,不要搞破坏行不？"
     assert browser.cookies.get("info") is None
+    assert login(Browser()).status_code == 302  # 别的账号不受影响
 
 
 def test_a2_menu_shows_the_user_and_logout_ends_the_cookie(admin):
@@ -112,6 +119,14 @@ def test_a3_an_ordinary_admin_sees_only_ordinary_admins(admin):
     names = text(ordinary.open("SelriVio/Admin_Admin.aspx?action=mag").text)
     assert "editor2" in names and "editor3" not in names and "admin " not in names
     assert "普通管理员" in ordinary.open("SelriVio/LeftTree.aspx").text
+    # 普通管理员不能授予超级管理员，也只能修改自己的密码
+    assert add_admin(ordinary, "editor4", "pw", super_admin=True) == "成功添加管理员！"
+    assert sql("SELECT Purview FROM Admin WHERE UserName='editor4'") == [(0,)]
+    path = "SelriVio/Admin_Admin.aspx?action=editpass&sn=%d" % admin_id("editor3")
+    assert alert(ordinary.submit(path, {"NewPassword": "taken"}, ("bt_pass_OK", "修改密码")).text) == "对不起，您只能修改自己的密码！"
+    assert login(Browser(), "editor3", "pw").status_code == 302
+    path = "SelriVio/Admin_Admin.aspx?action=editpass&sn=%d" % admin_id("editor2")
+    assert alert(ordinary.submit(path, {"NewPassword": "pw2"}, ("bt_pass_OK", "修改密码")).text) == "成功修改管理员密码！"
 
 
 def test_a4_about_texts_saved_and_shown(admin, browser):
@@ -123,6 +138,14 @@ def test_a4_about_texts_saved_and_shown(admin, browser):
     assert len(sql("SELECT * FROM AboutUs")) == 1
     assert "<b>电话 010-8888</b>" in Browser().open("Contact.aspx").text
     assert "<i>银行汇款</i>" in Browser().open("Pay.aspx").text
+
+    # 打开编辑页后退出登录，再点保存：回到登录页，不保存
+    path = "SelriVio/Admin_AboutUS.aspx?action=pay"
+    form = admin.open(path).text
+    admin.submit("SelriVio/LeftTree.aspx", {"__EVENTTARGET": "lb_Out", "__EVENTARGUMENT": ""})
+    r = admin.submit(path, {"txtContent": "退出后保存"}, ("bt_Save", "保存"), page=form, allow_redirects=False)
+    assert r.status_code == 302 and r.headers["Location"].endswith("Admin_Login.aspx")
+    assert "退出后保存" not in str(sql("SELECT * FROM AboutUs"))
 
 
 def test_a5_guestbook_reply_audit_delete(admin):

@@ -1,12 +1,16 @@
 """后台：成功案例、友情链接、服务需求、发送邮件（A6、A8、A9、A10）"""
+import base64
 import email
 import email.policy
+import io
 import os
 import re
 import socket
 import time
 
-from conftest import SITE, Browser, alert, checkbox_names, row_button, sql, text
+from PIL import Image
+
+from conftest import SITE, Browser, alert, checkbox_names, login, row_button, sql, text
 
 
 # 1×1 的 GIF
@@ -34,7 +38,7 @@ def test_a6_cases_add_with_image_edit_sort_delete(admin):
     assert alert(admin.submit(add, {"customer": "案例甲", "tools": "Mono", "url": "www.a.com"}, ("bt_OK", "提交"), files=upload()).text) == "成功添加成功案例！"
     picture, thumb = case_files("案例甲")
     assert open(picture, "rb").read()[:6] == b"GIF89a"
-    assert open(thumb, "rb").read()[:2] == b"\xff\xd8"  # 缩略图存为 JPEG
+    assert open(thumb, "rb").read()[:3] == b"GIF"  # 缩略图与原图同一格式
     assert "src=UploadFiles/" + os.path.basename(thumb) in Browser().open("").text
     time.sleep(1.1)  # 上传文件以秒为名
     assert alert(admin.submit(add, {"customer": "案例乙", "tools": "C#", "url": "www.b.com"}, ("bt_OK", "提交"), files=upload()).text) == "成功添加成功案例！"
@@ -65,11 +69,17 @@ def test_a6_cases_add_with_image_edit_sort_delete(admin):
     assert not os.path.exists(picture) and not os.path.exists(thumb)
 
 
-def test_a6_only_gif_bmp_pjpeg_are_stored(admin):
+def test_a6_only_gif_bmp_jpg_are_stored(admin):
     sql("DELETE FROM SuccCase")
     add = "SelriVio/Admin_Case.aspx?action=add"
     admin.submit(add, {"customer": "文本文件", "tools": "", "url": ""}, ("bt_OK", "提交"), files=upload("a.txt", "text/plain"))
     assert sql("SELECT FileUrl, X_FileUrl FROM SuccCase") == [("", "")]
+    # 现在的浏览器把 jpg 报作 image/jpeg
+    jpeg = io.BytesIO()
+    Image.new("RGB", (4, 4), "red").save(jpeg, "JPEG")
+    admin.submit(add, {"customer": "照片", "tools": "", "url": ""}, ("bt_OK", "提交"), files={"FileUpload1": ("photo.jpg", jpeg.getvalue(), "image/jpeg")})
+    picture, thumb = case_files("照片")
+    assert picture.endswith(".jpg") and open(thumb, "rb").read()[:2] == b"\xff\xd8"
 
 
 def test_a6_trial_version_refuses_past_fifty_cases(admin):
@@ -146,16 +156,19 @@ def last_mail():
     return email.message_from_string(raw, policy=email.policy.default)
 
 
-def send_mail(admin, subject):
-    fields = {"Topic": subject, "Mailbody": "<p>您好，需求已收到。</p>", "priority": "RadioButton1"}
+def send_mail(admin, subject, to="kehu@example.com"):
+    fields = {"Email": to, "Topic": subject, "Mailbody": "<p>您好，需求已收到。</p>", "priority": "RadioButton1"}
     r = admin.submit("SelriVio/Admin_Mail.aspx?mail=kehu@example.com", fields, ("bt_OK", " 发 送 "),
                      files={"FileUpload1": ("报价单.txt", "报价：面议".encode(), "text/plain")})
     return re.search(r'id="lb_Msg"[^>]*>([^<]*)<', r.text).group(1)
 
 
 def test_a10_mail_reaches_the_smtp_server(admin):
+    sql("UPDATE Config SET MailServerPassWord='mail-secret'")
     page = admin.open("SelriVio/Admin_Mail.aspx?mail=kehu@example.com").text
     assert "studio@localhost" in page and 'value="kehu@example.com"' in page
+    viewstate = re.search(r'id="__VIEWSTATE" value="([^"]*)"', page).group(1)
+    assert b"mail-secret" not in base64.b64decode(viewstate)  # 邮箱密码不随页面发给浏览器
     assert send_mail(admin, "需求答复") == "发送邮件成功"
     mail = last_mail()
     assert mail["Subject"] == "需求答复" and mail["To"] == "kehu@example.com" and mail["From"] == "studio@localhost"
@@ -163,6 +176,9 @@ def test_a10_mail_reaches_the_smtp_server(admin):
     assert "您好，需求已收到。" in mail.get_body().get_content()
     attachment, = mail.iter_attachments()
     assert attachment.get_filename() == "报价单.txt" and attachment.get_content() == "报价：面议".encode()
+    # 改了收件人再发送：寄给改后的地址
+    assert send_mail(admin, "改收件人", to="other@example.com") == "发送邮件成功"
+    assert last_mail()["To"] == "other@example.com"
 
 
 def test_a10_without_the_smtp_server_the_page_says_it_failed(admin):
@@ -174,6 +190,7 @@ def test_a10_without_the_smtp_server_the_page_says_it_failed(admin):
     try:
         open(config, "w", encoding="utf-8").write(re.sub(r'port="\d+"', 'port="%d"' % closed, saved))
         time.sleep(1)
+        login(admin)  # 改 web.config 使站点重启，会话里的登录随之结束
         assert send_mail(admin, "不会送达") == "发送邮件失败"
     finally:
         open(config, "w", encoding="utf-8").write(saved)

@@ -48,6 +48,7 @@ def test_f2_category_menu_newest_first_fifteen_a_page(browser):
     assert len(titles) == 15 and titles[0] == "文章15" and "别类文章" not in page
     assert 'href="infoTypePage32.aspx"' in browser.open("infoType3.aspx").text
     assert re.findall(r"文章\d\d", text(browser.open("infoTypePage32.aspx").text)) == ["文章00"]
+    assert re.findall(r"文章\d\d", text(browser.open("infoPage2.aspx").text)) == ["文章01", "文章00"]  # 全部类别的第 2 页
     assert "别类文章" in text(browser.open("infoType0.aspx").text)
 
 

@@ -256,6 +256,17 @@ namespace RALVIBEX.Tests
             Assert.Equal("简介", row[1]);
             Assert.Equal("电话 123", row[2]);
             Assert.Equal("银行转账", row[3]);
+
+            // 只改过滤器选中的那一行
+            db.Sql("INSERT INTO AboutUs(Pay) VALUES('另一行')");
+            t_AboutUsObj.FileterSn first = new t_AboutUsObj.FileterSn();
+            first.Sn = "1";
+            t_AboutUsUpdate pay = new t_AboutUsUpdate();
+            pay.Filter = first;
+            pay._type = "pay";
+            pay.Items.Pay = "微信";
+            db.Run(pay, true);
+            Assert.Equal("另一行", db.Sql("SELECT Pay FROM AboutUs WHERE ID=2"));
         }
 
         private void AddDemand(string name, string qq)

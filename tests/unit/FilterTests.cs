@@ -26,6 +26,39 @@ namespace RALVIBEX.Tests
         }
 
         [Fact]
+        public void FilterUsedAgainGivesTheSameTextAndParameters()
+        {
+            t_LinksObj.FileterSql links = new t_LinksObj.FileterSql();
+            links.Sn = "3";
+            links.WebUrl = "http://a.example";
+            links.OrderByField = "sort";
+            links.OrderBySort = "asc";
+            Assert.Equal(links.GetFilter(), links.GetFilter());
+            links.GetParamenters();
+            Assert.Equal(2, links.GetParamenters().Length);
+
+            t_DemandObj.FileterSql demand = new t_DemandObj.FileterSql();
+            demand.username = "wang";
+            Assert.Equal(demand.GetFilter(), demand.GetFilter());
+            demand.GetParamenters();
+            Assert.Single(demand.GetParamenters());
+
+            t_InfoObj.FileterSql info = new t_InfoObj.FileterSql();
+            info.Types = "3";
+            info.Title = "";
+            Assert.Equal(info.GetFilter(), info.GetFilter());
+            info.GetParamenters();
+            Assert.Single(info.GetParamenters());
+
+            t_BookObj.FileterSql book = new t_BookObj.FileterSql();
+            t_MyNewObj.FileterSql news = new t_MyNewObj.FileterSql();
+            t_SuccCaseObj.FileterSql cases = new t_SuccCaseObj.FileterSql();
+            book.Sn = news.Sn = cases.Sn = "2";
+            foreach (RALVIBEX.Dal.Base.IFilter f in new RALVIBEX.Dal.Base.IFilter[] { book, news, cases })
+                Assert.Equal(f.GetFilter(), f.GetFilter());
+        }
+
+        [Fact]
         public void UnsafeOrderByIsLeftOut()
         {
             t_InfoObj.FileterSql info = new t_InfoObj.FileterSql();

@@ -168,6 +168,18 @@ namespace RALVIBEX.Plant.FunClass
         }
 
         /// <summary>
+        /// 后台登录的 cookie info：与本会话登录时保存的值相同才算已登录，否则返回 null
+        /// </summary>
+        public static HttpCookie AdminCookie()
+        {
+            HttpContext context = HttpContext.Current;
+            HttpCookie cookies = context.Request.Cookies["info"];
+            if (cookies == null || context.Session == null || cookies.Value != (string)context.Session["info"])
+                return null;
+            return cookies;
+        }
+
+        /// <summary>
         /// Config.Web_Site 已设置且访问的不是该主机时，转到该网址
         /// </summary>
         public static void urlToMyWebSite()

@@ -12,24 +12,24 @@ PORT="${PORT:-8080}"
 FCGI_PORT="${FCGI_PORT:-$((PORT + 1000))}"
 SMTP_PORT="${SMTP_PORT:-2525}"
 
-dotnet build 004_ASP/RALVIBEX.Web.csproj -nologo -v q
+dotnet build RALVIBEX.Web/RALVIBEX.Web.csproj -nologo -v q
 if [ ! -f "$root/.run/npm/node_modules/jquery/dist/jquery.min.js" ]; then
     npm install --silent --no-save --prefix "$root/.run/npm" jquery@3.4.1
 fi
 
 # 布置站点：代码与页面每次覆盖，数据（App_Data、UploadFiles、DataBackup）保留
 mkdir -p "$SITE/bin" "$SITE/App_Data" "$SITE/UploadFiles" "$SITE/Images" "$SITE/SelriVio/DataBackup" "$SITE/SelriVio/js"
-cp 004_ASP/bin/Debug/*.dll "$SITE/bin/"
-cp -r 004_ASP/src/Global.asax 004_ASP/src/web.config 004_ASP/src/App_Browsers "$SITE/"
+cp RALVIBEX.Web/bin/Debug/*.dll "$SITE/bin/"
+cp -r RALVIBEX.Web/Global.asax RALVIBEX.Web/web.config RALVIBEX.Web/App_Browsers "$SITE/"
 sed -i "s/port=\"2525\"/port=\"$SMTP_PORT\"/" "$SITE/web.config"
-cp 004_ASP/src/App_Data/MyData.sql "$SITE/App_Data/"
-cp 006_part/src/*.aspx "$SITE/"
-cp -r 006_part/src/Images 006_part/src/css "$SITE/"
-cp 005_part/src/*.aspx 005_part/src/*.htm "$SITE/SelriVio/"
-cp -r 005_part/src/css 005_part/src/js 005_part/src/Images "$SITE/SelriVio/"
+cp RALVIBEX.Web/App_Data/MyData.sql "$SITE/App_Data/"
+cp RALVIBEX.Web/*.aspx "$SITE/"
+cp -r RALVIBEX.Web/Images RALVIBEX.Web/css "$SITE/"
+cp RALVIBEX.Web/SelriVio/*.aspx RALVIBEX.Web/SelriVio/*.htm "$SITE/SelriVio/"
+cp -r RALVIBEX.Web/SelriVio/css RALVIBEX.Web/SelriVio/js RALVIBEX.Web/SelriVio/Images "$SITE/SelriVio/"
 cp "$root/.run/npm/node_modules/jquery/dist/jquery.min.js" "$SITE/SelriVio/js/jquery-3.4.1.min.js"
 if [ ! -f "$SITE/App_Data/MyData.mdb" ]; then
-    sqlite3 "$SITE/App_Data/MyData.mdb" < 004_ASP/src/App_Data/MyData.sql
+    sqlite3 "$SITE/App_Data/MyData.mdb" < RALVIBEX.Web/App_Data/MyData.sql
 fi
 
 run="$(mktemp -d)"

@@ -17,11 +17,11 @@ namespace RALVIBEX.Tests
         public Db()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(System.IO.Path.Combine(dir, "004_ASP/src/App_Data/MyData.sql")))
+            while (!File.Exists(System.IO.Path.Combine(dir, "RALVIBEX.Web/App_Data/MyData.sql")))
                 dir = System.IO.Path.GetDirectoryName(dir.TrimEnd('/'));
             Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mdb");
             SqliteConnection.CreateFile(Path);
-            Sql(File.ReadAllText(System.IO.Path.Combine(dir, "004_ASP/src/App_Data/MyData.sql")));
+            Sql(File.ReadAllText(System.IO.Path.Combine(dir, "RALVIBEX.Web/App_Data/MyData.sql")));
         }
 
         public string ConnectionString

@@ -134,7 +134,7 @@ namespace RALVIBEX.Dal
 
         }
 
-        private static bool IsSafeOrderBy(string field, string sort)
+        private new static bool IsSafeOrderBy(string field, string sort)
         {
             return Regex.IsMatch(field, "^[A-Za-z_][A-Za-z0-9_]*$")
                 && (string.Equals(sort, "asc", StringComparison.OrdinalIgnoreCase) || string.Equals(sort, "desc", StringComparison.OrdinalIgnoreCase));

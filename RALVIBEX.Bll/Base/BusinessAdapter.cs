@@ -3,9 +3,7 @@ using System;
 
 using RALVIBEX.Dal;
 using RALVIBEX.Data;
-using RALVIBEX.Dal.Base;
 using System.Web;
-using RALVIBEX.Dal.Base;
 
 namespace RALVIBEX.Bll.Base
 {

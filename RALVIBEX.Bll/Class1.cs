@@ -2,7 +2,6 @@ using RALVIBEX.Dal;
 using RALVIBEX.Entitys;
 using RALVIBEX.Dal.Base;
 using RALVIBEX.Data;
-using RALVIBEX.Dal.TraDataInterface;
 
 namespace RALVIBEX.Bll
 {

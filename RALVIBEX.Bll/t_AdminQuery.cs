@@ -2,7 +2,6 @@ using System.Data;
 using RALVIBEX.Bll.Base;
 using RALVIBEX.Entitys;
 using RALVIBEX.Dal.Base;
-using RALVIBEX.Dal.TraDataInterface;
 using RALVIBEX.Dal;
 using RALVIBEX.Data;
 

@@ -1,7 +1,6 @@
 using RALVIBEX.Bll.Base;
 using RALVIBEX.Entitys;
 using RALVIBEX.Dal.Base;
-using RALVIBEX.Dal.TraDataInterface;
 using RALVIBEX.Dal;
 using System.Data;
 using RALVIBEX.Data;

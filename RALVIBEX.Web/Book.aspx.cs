@@ -19,7 +19,7 @@ public partial class Book : RALVIBEX.Plant.PageBase.PageHeader
         Title = RALVIBEX.Plant.MethodClass.MethodClass.MTitle + "-站长留言";
         if (Request.QueryString["page"] != null)
         {
-            currPage = Request.QueryString["page"].ToString().Trim();
+            currPage = Request.QueryString["page"].Trim();
         }
         if (!IsPostBack)
         {

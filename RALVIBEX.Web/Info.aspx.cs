@@ -24,19 +24,19 @@ public partial class Info : RALVIBEX.Plant.PageBase.PageHeader
     {
         if (Request.QueryString["sn"] != null)
         {
-            strSn = Request.QueryString["sn"].ToString().Trim();
+            strSn = Request.QueryString["sn"].Trim();
         }
         if (Request.QueryString["page"] != null)
         {
-            currPage = Request.QueryString["page"].ToString().Trim();
+            currPage = Request.QueryString["page"].Trim();
         }
         if (Request.QueryString["type"] != null)
         {
-            strType = Request.QueryString["type"].ToString().Trim();
+            strType = Request.QueryString["type"].Trim();
         }
         if (Request.QueryString["tag"] != null)
         {//tag
-            tag = Request.QueryString["tag"].ToString().Trim();
+            tag = Request.QueryString["tag"].Trim();
             tag = HttpUtility.UrlDecode(tag, Encoding.UTF8);
         }
         if (!IsPostBack)

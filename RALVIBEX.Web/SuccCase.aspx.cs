@@ -18,7 +18,7 @@ public partial class SuccCase : RALVIBEX.Plant.PageBase.PageHeader
     {
         if (Request.QueryString["page"] != null)
         {
-            currPage = Request.QueryString["page"].Trim().ToString();
+            currPage = Request.QueryString["page"].Trim();
         }
         Title = RALVIBEX.Plant.MethodClass.MethodClass.MTitle + "-成功案例";
         if (!IsPostBack)

@@ -27,7 +27,7 @@ public class SelriVio_Admin_AboutUS : System.Web.UI.Page
         }
         if (Request.QueryString["action"] != null)//点击导航按钮头
         {
-            _action = Request.QueryString["action"].Trim().ToString();
+            _action = Request.QueryString["action"].Trim();
         }
         if (!IsPostBack)
         {
@@ -109,13 +109,13 @@ public class SelriVio_Admin_AboutUS : System.Web.UI.Page
             switch (_action)
             {
                 case "content":
-                    _add.Items.Content = txtContent.Value.ToString();
+                    _add.Items.Content = txtContent.Value;
                     break;
                 case "contact":
-                    _add.Items.Contact = txtContent.Value.ToString();
+                    _add.Items.Contact = txtContent.Value;
                     break;
                 case "pay":
-                    _add.Items.Pay = txtContent.Value.ToString();
+                    _add.Items.Pay = txtContent.Value;
                     break;
             }
             _add.connectionType = false;
@@ -140,13 +140,13 @@ public class SelriVio_Admin_AboutUS : System.Web.UI.Page
             switch (_action)
             {
                 case "content":
-                    _update.Items.Content = txtContent.Value.ToString();
+                    _update.Items.Content = txtContent.Value;
                     break;
                 case "contact":
-                    _update.Items.Contact = txtContent.Value.ToString();
+                    _update.Items.Contact = txtContent.Value;
                     break;
                 case "pay":
-                    _update.Items.Pay = txtContent.Value.ToString();
+                    _update.Items.Pay = txtContent.Value;
                     break;
             }
             _update.connectionType = false;

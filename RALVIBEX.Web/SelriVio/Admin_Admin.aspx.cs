@@ -27,11 +27,11 @@ public partial class SelriVio_Admin_Admin : System.Web.UI.Page
         }
         if (Request.QueryString["action"] != null)
         {
-            _action = Request.QueryString["action"].Trim().ToString();
+            _action = Request.QueryString["action"].Trim();
         }
         if (Request.QueryString["page"] != null)
         {
-            currPage = Request.QueryString["page"].Trim().ToString();
+            currPage = Request.QueryString["page"].Trim();
         }
         if (Request.QueryString["sn"] != null)
         {
@@ -156,7 +156,7 @@ public partial class SelriVio_Admin_Admin : System.Web.UI.Page
     }
     protected void RepList_ItemCommand(object source, RepeaterCommandEventArgs e)
     {
-        string _sn = ((System.Web.UI.WebControls.Label)e.Item.FindControl("txtSn")).Text.ToString();
+        string _sn = ((System.Web.UI.WebControls.Label)e.Item.FindControl("txtSn")).Text;
         switch (e.CommandName)
         {
             case "edit":

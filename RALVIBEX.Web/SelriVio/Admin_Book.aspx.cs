@@ -22,15 +22,15 @@ public partial class SelriVio_Admin_Book : System.Web.UI.Page
         }
         if (Request.QueryString["sn"] != null)
         {
-            sn = Request.QueryString["sn"].Trim().ToString();
+            sn = Request.QueryString["sn"].Trim();
         }
         if (Request.QueryString["action"] != null)
         {
-            _action = Request.QueryString["action"].Trim().ToString();
+            _action = Request.QueryString["action"].Trim();
         }
         if (Request.QueryString["page"] != null)
         {
-            currPage = Request.QueryString["page"].Trim().ToString();
+            currPage = Request.QueryString["page"].Trim();
         }
         panList.Visible = true;
         panLook.Visible = false;
@@ -60,13 +60,13 @@ public partial class SelriVio_Admin_Book : System.Web.UI.Page
                 HtmlInputCheckBox cbxItem = (HtmlInputCheckBox)rItem.FindControl("Sn");
                 if (cbxItem != null && cbxItem.Checked)
                 {
-                    _str = _str + cbxItem.Value.ToString() + ",";
+                    _str = _str + cbxItem.Value + ",";
                 }
             }
             string[] _arrSn = _str.Split(',');
             for (int i = 0; i < _arrSn.Length; i++)
             {
-                Del(_arrSn[i].ToString());
+                Del(_arrSn[i]);
             }
             FunClass.Alart.ShowAlart(HttpContext.Current, "成功删除数据！", FunClass.Alart.AlartState.Warning, "Admin_Book.aspx");
         }
@@ -84,9 +84,9 @@ public partial class SelriVio_Admin_Book : System.Web.UI.Page
         HtmlInputCheckBox cbxItem = (HtmlInputCheckBox)e.Item.FindControl("Sn");
         if (e.CommandName != "")
         {
-            if (cbxItem.Value.ToString() != "")
+            if (cbxItem.Value != "")
             {
-                Update(cbxItem.Value.ToString());
+                Update(cbxItem.Value);
             }
             Response.Redirect("Admin_Book.aspx");
         }

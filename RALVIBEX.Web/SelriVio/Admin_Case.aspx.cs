@@ -59,15 +59,15 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
         //请求参数
         if (Request.QueryString["sn"] != null)
         {
-            _sn = Request.QueryString["sn"].Trim().ToString();
+            _sn = Request.QueryString["sn"].Trim();
         }
         if (Request.QueryString["action"] != null)
         {
-            _action = Request.QueryString["action"].Trim().ToString();
+            _action = Request.QueryString["action"].Trim();
         }
         if (Request.QueryString["page"] != null)//分页跳转
         {
-            currPage = Request.QueryString["page"].Trim().ToString();
+            currPage = Request.QueryString["page"].Trim();
         }
 
         Panel1.Visible = false;
@@ -125,7 +125,7 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
                 HtmlInputCheckBox Sn = (HtmlInputCheckBox)repItem.FindControl("Sn");
                 if (Sn != null && Sn.Checked == true)
                 {
-                    _str += Sn.Value.ToString() + ",";
+                    _str += Sn.Value + ",";
                 }
             }
             if (_str.IndexOf(',') > -1)
@@ -134,7 +134,7 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
 
                 for (int i = 0; i < Str_array.Length; i++)
                 {
-                    this.Del(Str_array[i].ToString());
+                    this.Del(Str_array[i]);
                 }
 
                 this.BindList();
@@ -169,8 +169,8 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
 
             foreach (RepeaterItem repItem in RepList.Items)
             {
-                string sn = ((Label)repItem.FindControl("txtSn")).Text.ToString();
-                string sort = ((TextBox)repItem.FindControl("txtSort")).Text.ToString();
+                string sn = ((Label)repItem.FindControl("txtSn")).Text;
+                string sort = ((TextBox)repItem.FindControl("txtSort")).Text;
 
                 _Filter.Sn = sn;
                 _sort.Items.sort = int.Parse(sort);
@@ -296,7 +296,7 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
                     string filename = FileUpload1.PostedFile.FileName;
                     //取得上传路径
                     string[] t_filename = filename.Split('.');
-                    string t_name_hz = t_filename[t_filename.Length - 1].ToString();
+                    string t_name_hz = t_filename[t_filename.Length - 1];
                     url = savePath + "/" + now + "." + t_name_hz;
                     string FilePath = Server.MapPath("..\\" + savePath + "\\" + now + "." + t_name_hz);
                     url_X = savePath + "/" + now + "_X." + t_name_hz;
@@ -354,7 +354,7 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
                     string filename = FileUpload1.PostedFile.FileName;
                     //取得上传路径
                     string[] t_filename = filename.Split('.');
-                    string t_name_hz = t_filename[t_filename.Length - 1].ToString();
+                    string t_name_hz = t_filename[t_filename.Length - 1];
                     url = savePath + "/" + now + "." + t_name_hz;
                     string FilePath = Server.MapPath("..\\" + savePath + "\\" + now + "." + t_name_hz);
                     url_X = savePath + "/" + now + "_X." + t_name_hz;

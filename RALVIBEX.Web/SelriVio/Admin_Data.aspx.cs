@@ -35,12 +35,12 @@ public partial class SelriVio_Admin_Data : System.Web.UI.Page
 
         if (Request.QueryString["action"] != null)
         {
-            this._action = Request.QueryString["action"].ToString().Trim(); //动作参数
+            this._action = Request.QueryString["action"].Trim(); //动作参数
         }
 
         if (Request.QueryString["url"] != null)
         {
-            this.fileUrl = Request.QueryString["url"].ToString().Trim(); //删除路径参数
+            this.fileUrl = Request.QueryString["url"].Trim(); //删除路径参数
         }
 
         //初始化

@@ -31,19 +31,19 @@ public partial class SelriVio_Admin_Info : System.Web.UI.Page
         }
         if (Request.QueryString["sn"] != null)
         {
-            _sn = Request.QueryString["sn"].Trim().ToString(); //最新动态编号
+            _sn = Request.QueryString["sn"].Trim(); //最新动态编号
         }
         if (Request.QueryString["action"] != null)
         {
-            _action = Request.QueryString["action"].Trim().ToString(); //动作参数
+            _action = Request.QueryString["action"].Trim(); //动作参数
         }
         if (Request.QueryString["page"] != null)
         {
-            currPage = Request.QueryString["page"].Trim().ToString(); //当前页
+            currPage = Request.QueryString["page"].Trim(); //当前页
         }
         if (Request.QueryString["key"] != null)
         {
-            key = Request.QueryString["key"].Trim().ToString(); //关键字
+            key = Request.QueryString["key"].Trim(); //关键字
         }
 
         Panel1.Visible = false;
@@ -115,7 +115,7 @@ public partial class SelriVio_Admin_Info : System.Web.UI.Page
                 chk = (HtmlInputCheckBox)item.FindControl("Sn");
                 if (chk != null && chk.Checked)
                 {
-                    idstr = idstr + chk.Value.ToString() + ",";
+                    idstr = idstr + chk.Value + ",";
                 }
             }
             string[] _strIdAry = idstr.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries); //存储id的数组
@@ -159,7 +159,7 @@ public partial class SelriVio_Admin_Info : System.Web.UI.Page
     protected void RepList_ItemCommand(object source, RepeaterCommandEventArgs e)
     {
         //格式化控件
-        string _sn = ((Label)e.Item.FindControl("txtSn")).Text.ToString();
+        string _sn = ((Label)e.Item.FindControl("txtSn")).Text;
 
         switch (e.CommandName)
         {
@@ -282,8 +282,8 @@ public partial class SelriVio_Admin_Info : System.Web.UI.Page
             t_InfoADD addnew = new t_InfoADD();
             addnew.Items.Content = txtContent.Value.Trim();
             addnew.Items.Click = 0;
-            addnew.Items.Source = int.Parse(this.ddlSource.Text.ToString());
-            addnew.Items.Types = int.Parse(this.ddlType.Text.ToString());
+            addnew.Items.Source = int.Parse(this.ddlSource.Text);
+            addnew.Items.Types = int.Parse(this.ddlType.Text);
             addnew.Items.Title = this.txttitle.Text.Trim();
             addnew.Items.Times = System.DateTime.Now;
 
@@ -308,9 +308,9 @@ public partial class SelriVio_Admin_Info : System.Web.UI.Page
 
             t_InfoUpdate update = new t_InfoUpdate();
             update.Filter = _filter;
-            update.Items.Content = txtContent.Value.ToString();
-            update.Items.Source = int.Parse(this.ddlSource.Text.ToString());
-            update.Items.Types = int.Parse(this.ddlType.Text.ToString());
+            update.Items.Content = txtContent.Value;
+            update.Items.Source = int.Parse(this.ddlSource.Text);
+            update.Items.Types = int.Parse(this.ddlType.Text);
 
             update.Items.Title = this.txttitle.Text.Trim();
             update.Items.Times = System.DateTime.Now;

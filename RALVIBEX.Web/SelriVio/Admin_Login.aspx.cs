@@ -41,7 +41,7 @@ public partial class SelriVio_Admin_Login : System.Web.UI.Page
             }
             else
             {
-                if (String.Compare((string)Session["CheckCode"], code.Text.ToString().Trim(), true) != 0)
+                if (String.Compare((string)Session["CheckCode"], code.Text.Trim(), true) != 0)
                 {
                     FunClass.Alart.ShowAlart(HttpContext.Current, "对不起，验证码错误！", FunClass.Alart.AlartState.Warning, "Admin_Login.aspx");
                 }

@@ -22,7 +22,7 @@ public partial class SelriVio_Admin_Mail : System.Web.UI.Page
 
         if (!IsPostBack && Request.QueryString["mail"] != null)
         {
-            Email.Text = Request.QueryString["mail"].ToString(); //收件人地址
+            Email.Text = Request.QueryString["mail"]; //收件人地址
         }
 
         Query(); //每次读取：邮箱密码不放进视图状态

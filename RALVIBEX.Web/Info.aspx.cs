@@ -152,8 +152,6 @@ public partial class Info : RALVIBEX.Plant.PageBase.PageHeader
         StringBuilder str = new StringBuilder();
         t_SourcesObj.FileterTypes _filter = new t_SourcesObj.FileterTypes();//条件
         t_SourcesQuery items = new t_SourcesQuery();
-        t_SourcesObj.FileterSourceID fillter = new t_SourcesObj.FileterSourceID();
-        t_InfoQueryViewType item = new t_InfoQueryViewType();
         _filter.Types = "1";
         items.Filter = _filter;
         items.connectionType = true;

@@ -56,7 +56,6 @@ public class SelriVio_Admin_Html : System.Web.UI.Page
         sr = new StreamReader(resp.GetResponseStream(), encode);
         try
         {
-            sr = new StreamReader(resp.GetResponseStream(), encode);
             str = sr.ReadToEnd();
             flag = true;
         }

@@ -84,7 +84,7 @@ public partial class SelriVio_Admin_Data : System.Web.UI.Page
     private string GetTypeName(string fileName)
     {
         FileInfomation info = new FileInfomation();
-        GetFileInfo(fileName, 128, ref info, Marshal.SizeOf(info), (int)(GetFileInfoFlags.SHGFI_TYPENAME));
+        GetFileInfo(fileName, (int)FileAttributeFlags.FILE_ATTRIBUTE_NORMAL, ref info, Marshal.SizeOf(info), (int)(GetFileInfoFlags.SHGFI_TYPENAME));
         return info.szTypeName;
     }
     #region 数据库处理方法

@@ -36,8 +36,8 @@ public class global_asax : System.Web.HttpApplication
         // Admin_Info.aspx further down; a public URL stays on Info.aspx.
         if (Regex.IsMatch(url, pattern1, RegexOptions.Compiled | RegexOptions.IgnoreCase))
         {
-            string newurl2 = Regex.Replace(url, pattern1, replacement1, RegexOptions.Compiled | RegexOptions.IgnoreCase);
-            this.Context.RewritePath(newurl2);
+            string newurl1 = Regex.Replace(url, pattern1, replacement1, RegexOptions.Compiled | RegexOptions.IgnoreCase);
+            this.Context.RewritePath(newurl1);
         }
         //文章详细页
         string pattern2 = @"info(.[0-9]*).aspx";
@@ -118,8 +118,8 @@ this.Context.RewritePath(newurl9);
         string replacement10m = @"Info.aspx?type=$1";
         if (Regex.IsMatch(url, pattern10m, RegexOptions.Compiled | RegexOptions.IgnoreCase))
         {
-            string newurl10 = Regex.Replace(url, pattern10m, replacement10m, RegexOptions.Compiled | RegexOptions.IgnoreCase);
-            this.Context.RewritePath(newurl10);
+            string newurl10m = Regex.Replace(url, pattern10m, replacement10m, RegexOptions.Compiled | RegexOptions.IgnoreCase);
+            this.Context.RewritePath(newurl10m);
         }
         //Info文章伪静态化tag
         string pattern10t = @"infoTag(.*)(.[0-9]*).aspx";

@@ -1,11 +1,11 @@
-"""后台：登录与试用检查、菜单、管理员、工作室信息、留言、文章、最新动态（A1–A5、A7、A14）"""
+"""后台：登录与试用检查、菜单、管理员、工作室信息、留言、文章、最新动态"""
 import hashlib
 import re
 
 from conftest import Browser, alert, checkbox_names, login, read_code, row_button, sql, text
 
 
-def test_a1_trial_starts_on_the_first_login_page_of_a_fresh_site():
+def test_trial_starts_on_the_first_login_page_of_a_fresh_site():
     # 这是本次运行第一个打开登录页的测试：站点是新装的（自己的 HOME，新数据库）
     first = Browser()
     assert alert(first.open("SelriVio/Admin_Login.aspx").text) .startswith("该版本为试用版")
@@ -15,7 +15,7 @@ def test_a1_trial_starts_on_the_first_login_page_of_a_fresh_site():
     assert alert(Browser().open("SelriVio/Admin_Login.aspx").text) is None
 
 
-def test_a1_trial_reports_a_version_mismatch():
+def test_trial_reports_a_version_mismatch():
     saved = sql("SELECT LinkType FROM Config")[0][0]
     try:
         sql("UPDATE Config SET LinkType='0000'")
@@ -24,7 +24,7 @@ def test_a1_trial_reports_a_version_mismatch():
         sql("UPDATE Config SET LinkType=?", saved)
 
 
-def test_a1_login_with_the_code_from_the_code_image(browser):
+def test_login_with_the_code_from_the_code_image(browser):
     r = login(browser)
     assert r.status_code == 302 and r.headers["Location"].endswith("/SelriVio/index.htm")
     assert "username=admin" in browser.cookies.get("info")
@@ -33,20 +33,20 @@ def test_a1_login_with_the_code_from_the_code_image(browser):
     assert 'src="LeftTree.aspx"' in frames and 'name="main"' in frames
 
 
-def test_a1_code_image_is_a_picture(browser):
+def test_code_image_is_a_picture(browser):
     r = browser.open("SelriVio/ValidateCode.aspx")
     assert r.headers["Content-Type"].startswith("image/gif") and r.content[:3] == b"GIF"
     assert re.fullmatch(r"[A-Z0-9]{4}", read_code(r.content))
     assert "CheckCode" not in browser.cookies  # 验证码只在服务器的会话里
 
 
-def test_a1_wrong_code_and_wrong_password_are_refused(browser):
+def test_wrong_code_and_wrong_password_are_refused(browser):
     assert alert(login(browser, code="????").text) == "对不起，验证码错误！"
     assert alert(login(browser, password="wrong").text) == "账号或密码错误，登录失败！"
     assert browser.cookies.get("info") is None
 
 
-def test_a1_five_failures_refuse_further_tries(browser):
+def test_five_failures_refuse_further_tries(browser):
     sql("DELETE FROM Admin WHERE UserName='guesser'")
     sql("INSERT INTO Admin(UserName, PassWords, Purview, UserMaxUp, Locked) VALUES('guesser', ?, 0, '500', 0)", hashlib.sha1(b"right").hexdigest().upper())
     for _ in range(5):
@@ -57,7 +57,7 @@ def test_a1_five_failures_refuse_further_tries(browser):
     assert login(Browser()).status_code == 302  # 别的账号不受影响
 
 
-def test_a2_menu_shows_the_user_and_logout_ends_the_cookie(admin):
+def test_menu_shows_the_user_and_logout_ends_the_cookie(admin):
     menu = admin.open("SelriVio/LeftTree.aspx").text
     assert "用户：admin" in text(menu) and "超级管理员" in menu
     for page in ["Admin_Admin.aspx?action=mag", "Admin_AboutUS.aspx?action=pay", "Admin_Book.aspx", "Admin_Case.aspx?action=add",
@@ -69,7 +69,7 @@ def test_a2_menu_shows_the_user_and_logout_ends_the_cookie(admin):
     assert admin.cookies.get("info") is None
 
 
-def test_a2_admin_pages_without_the_cookie_send_to_the_login(browser):
+def test_admin_pages_without_the_cookie_send_to_the_login(browser):
     for page in ["Admin_Admin.aspx?action=mag", "Admin_Info.aspx?action=mag", "Admin_AboutUS.aspx?action=pay"]:
         r = browser.open("SelriVio/" + page, allow_redirects=False)
         assert r.status_code == 302 and r.headers["Location"].endswith("Admin_Login.aspx"), page
@@ -84,7 +84,7 @@ def admin_id(name):
     return sql("SELECT ID FROM Admin WHERE UserName=?", name)[0][0]
 
 
-def test_a3_accounts_add_refuse_taken_edit_password_delete(admin):
+def test_accounts_add_refuse_taken_edit_password_delete(admin):
     sql("DELETE FROM Admin WHERE UserName LIKE 'editor%'")
     assert add_admin(admin, "editor1", "pw1") == "成功添加管理员！"
     assert add_admin(admin, "editor1", "other") == "发生异常，操作失败！"
@@ -110,7 +110,7 @@ def test_a3_accounts_add_refuse_taken_edit_password_delete(admin):
     assert sql("SELECT * FROM Admin WHERE UserName='editor1'") == []
 
 
-def test_a3_an_ordinary_admin_sees_only_ordinary_admins(admin):
+def test_an_ordinary_admin_sees_only_ordinary_admins(admin):
     sql("DELETE FROM Admin WHERE UserName LIKE 'editor%'")
     add_admin(admin, "editor2", "pw")
     add_admin(admin, "editor3", "pw", super_admin=True)
@@ -129,7 +129,7 @@ def test_a3_an_ordinary_admin_sees_only_ordinary_admins(admin):
     assert alert(ordinary.submit(path, {"NewPassword": "pw2"}, ("bt_pass_OK", "修改密码")).text) == "成功修改管理员密码！"
 
 
-def test_a4_about_texts_saved_and_shown(admin, browser):
+def test_about_texts_saved_and_shown(admin, browser):
     sql("DELETE FROM AboutUs")
     for action, value in [("content", "<p>工作室简介</p>"), ("contact", "<b>电话 010-8888</b>"), ("pay", "<i>银行汇款</i>")]:
         path = "SelriVio/Admin_AboutUS.aspx?action=" + action
@@ -148,7 +148,7 @@ def test_a4_about_texts_saved_and_shown(admin, browser):
     assert "退出后保存" not in str(sql("SELECT * FROM AboutUs"))
 
 
-def test_a5_guestbook_reply_audit_delete(admin):
+def test_guestbook_reply_audit_delete(admin):
     sql("DELETE FROM Book")
     for name in ["留言甲", "留言乙", "留言丙"]:
         sql("INSERT INTO Book(userName, content, ip) VALUES(?, '请问价格', '1.2.3.4')", name)
@@ -173,7 +173,7 @@ def test_a5_guestbook_reply_audit_delete(admin):
     assert sql("SELECT userName FROM Book") == [("留言乙",)]
 
 
-def test_a5_guestbook_list_page_two_shows_the_oldest(admin):
+def test_guestbook_list_page_two_shows_the_oldest(admin):
     sql("DELETE FROM Book")
     for i in range(21):
         sql("INSERT INTO Book(userName, content, ip) VALUES(?, '内容', '1.2.3.4')", "访客%02d" % i)
@@ -187,7 +187,7 @@ def info_fields(title, content="<p>文章正文</p>"):
     return {"txttitle": title, "ddlSource": "2", "ddlType": "3", "txtContent": content}
 
 
-def test_a7_articles_add_search_edit_delete(admin, browser):
+def test_articles_add_search_edit_delete(admin, browser):
     sql("DELETE FROM Info")
     add = "SelriVio/Admin_Info.aspx?action=add"
     ok = ("btn_OK", "提交")
@@ -219,7 +219,7 @@ def test_a7_articles_add_search_edit_delete(admin, browser):
     assert "改过的文章" not in text(browser.open("infoType0.aspx").text)
 
 
-def test_a14_news_add_edit_delete_and_page_two(admin, browser):
+def test_news_add_edit_delete_and_page_two(admin, browser):
     sql("DELETE FROM MyNew")
     add, ok = "SelriVio/Admin_New.aspx?action=add", ("btn_OK", "提交")
     for content in ["动态一", "动态二"]:

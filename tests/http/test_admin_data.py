@@ -1,4 +1,4 @@
-"""后台：数据库备份、还原、压缩、备份文件管理、数据还原页、静态首页（A11–A13）"""
+"""后台：数据库备份、还原、压缩、备份文件管理、数据还原页、静态首页"""
 import os
 import re
 
@@ -15,7 +15,7 @@ def marker_count():
     return sql("SELECT COUNT(*) FROM Links WHERE WebName='还原标记'")[0][0]
 
 
-def test_a11_backup_listed_then_restore_brings_back_the_data(admin):
+def test_backup_listed_then_restore_brings_back_the_data(admin):
     sql("DELETE FROM Links WHERE WebName='还原标记'")
     assert backup(admin, "before") == "成功备份数据库！"
     assert os.path.exists(os.path.join(BACKUPS, "before.mdb"))
@@ -28,19 +28,19 @@ def test_a11_backup_listed_then_restore_brings_back_the_data(admin):
     assert marker_count() == 0
 
 
-def test_a11_restoring_a_missing_backup_reports_it(admin):
+def test_restoring_a_missing_backup_reports_it(admin):
     r = admin.submit("SelriVio/Admin_Data.aspx?action=restore", {"backname": "missing.mdb"}, ("btn_Restore", "还原"))
     assert alert(r.text) == "无法还原数据库！错误：备份数据库不存在"
 
 
-def test_a11_compact_keeps_the_data(admin):
+def test_compact_keeps_the_data(admin):
     sql("INSERT INTO Links(WebName) VALUES('压缩后仍在')")
     r = admin.submit("SelriVio/Admin_Data.aspx?action=compact", {}, ("btn_Compact", "压缩"))
     assert alert(r.text) == "成功压缩数据库！"
     assert sql("SELECT COUNT(*) FROM Links WHERE WebName='压缩后仍在'") == [(1,)]
 
 
-def test_a11_delete_a_backup(admin):
+def test_delete_a_backup(admin):
     backup(admin, "to_delete")
     listed = admin.open("SelriVio/Admin_Data.aspx?action=mag").text
     link = re.search(r"href=(Admin_Data\.aspx\?action=del&url=[^>]*to_delete\.mdb)>", listed).group(1)
@@ -55,7 +55,7 @@ def list_restore(admin, conn, name):
     return r.text
 
 
-def test_a12_restore_list_both_modes(admin):
+def test_restore_list_both_modes(admin):
     sql("DELETE FROM Links WHERE WebName='还原标记'")
     backup(admin, "listed")
     assert "test('listed.mdb')" in admin.open("SelriVio/Admin_DataList.aspx").text
@@ -67,7 +67,7 @@ def test_a12_restore_list_both_modes(admin):
     assert os.path.exists(os.path.join(SITE, "App_Data", "MyData.mdb"))
 
 
-def test_a13_static_home_page_holds_the_rendered_home(admin):
+def test_static_home_page_holds_the_rendered_home(admin):
     sql("DELETE FROM SuccCase")
     sql("INSERT INTO SuccCase(customer, tools, url, sort) VALUES('静态页客户', 'C#', 'www.s.com', 1)")
     page = admin.open("SelriVio/Admin_Html.aspx").text

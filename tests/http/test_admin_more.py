@@ -1,4 +1,4 @@
-"""后台：成功案例、友情链接、服务需求、发送邮件（A6、A8、A9、A10）"""
+"""后台：成功案例、友情链接、服务需求、发送邮件"""
 import base64
 import email
 import email.policy
@@ -32,7 +32,7 @@ def case_files(customer):
     return os.path.join(SITE, file_url), os.path.join(SITE, thumb_url)
 
 
-def test_a6_cases_add_with_image_edit_sort_delete(admin):
+def test_cases_add_with_image_edit_sort_delete(admin):
     sql("DELETE FROM SuccCase")
     add = "SelriVio/Admin_Case.aspx?action=add"
     assert alert(admin.submit(add, {"customer": "案例甲", "tools": "Mono", "url": "www.a.com"}, ("bt_OK", "提交"), files=upload()).text) == "成功添加成功案例！"
@@ -69,7 +69,7 @@ def test_a6_cases_add_with_image_edit_sort_delete(admin):
     assert not os.path.exists(picture) and not os.path.exists(thumb)
 
 
-def test_a6_only_gif_bmp_jpg_are_stored(admin):
+def test_only_gif_bmp_jpg_are_stored(admin):
     sql("DELETE FROM SuccCase")
     add = "SelriVio/Admin_Case.aspx?action=add"
     admin.submit(add, {"customer": "文本文件", "tools": "", "url": ""}, ("bt_OK", "提交"), files=upload("a.txt", "text/plain"))
@@ -82,7 +82,7 @@ def test_a6_only_gif_bmp_jpg_are_stored(admin):
     assert picture.endswith(".jpg") and open(thumb, "rb").read()[:2] == b"\xff\xd8"
 
 
-def test_a6_trial_version_refuses_past_fifty_cases(admin):
+def test_trial_version_refuses_past_fifty_cases(admin):
     sql("DELETE FROM SuccCase")
     for i in range(50):
         sql("INSERT INTO SuccCase(customer) VALUES(?)", "批量%d" % i)
@@ -93,7 +93,7 @@ def test_a6_trial_version_refuses_past_fifty_cases(admin):
     sql("DELETE FROM SuccCase")
 
 
-def test_a9_links_add_edit_sort_delete(admin):
+def test_links_add_edit_sort_delete(admin):
     sql("DELETE FROM Links")
     add = "SelriVio/Admin_Links.aspx?action=add"
     for name in ["链接甲", "链接乙"]:
@@ -124,7 +124,7 @@ def test_a9_links_add_edit_sort_delete(admin):
     assert "changed.example" not in Browser().open("Link.aspx").text
 
 
-def test_a8_requests_search_open_reply_delete(admin):
+def test_requests_search_open_reply_delete(admin):
     sql("DELETE FROM Demand")
     for name in ["zhang", "wang", "li"]:
         sql("INSERT INTO Demand(username, email, phone, qq, content) VALUES(?, ?, '010-1', 12345, '需要一个网站')", name, name + "@example.com")
@@ -163,7 +163,7 @@ def send_mail(admin, subject, to="kehu@example.com"):
     return re.search(r'id="lb_Msg"[^>]*>([^<]*)<', r.text).group(1)
 
 
-def test_a10_mail_reaches_the_smtp_server(admin):
+def test_mail_reaches_the_smtp_server(admin):
     sql("UPDATE Config SET MailServerPassWord='mail-secret'")
     page = admin.open("SelriVio/Admin_Mail.aspx?mail=kehu@example.com").text
     assert "studio@localhost" in page and 'value="kehu@example.com"' in page
@@ -181,7 +181,7 @@ def test_a10_mail_reaches_the_smtp_server(admin):
     assert last_mail()["To"] == "other@example.com"
 
 
-def test_a10_without_the_smtp_server_the_page_says_it_failed(admin):
+def test_mail_without_the_smtp_server_the_page_says_it_failed(admin):
     config = os.path.join(SITE, "web.config")
     saved = open(config, encoding="utf-8").read()
     with socket.socket() as s:

@@ -19,7 +19,7 @@ namespace RALVIBEX.Tests
         }
 
         [Fact]
-        public void B1_ConfigAddUpdateQuery()
+        public void ConfigAddUpdateQuery()
         {
             t_ConfigADD add = new t_ConfigADD();
             add.Items.SiteName = "第二";
@@ -42,7 +42,7 @@ namespace RALVIBEX.Tests
         }
 
         [Fact]
-        public void B2_GuestLogAddQueryDel()
+        public void GuestLogAddQueryDel()
         {
             t_GuestLogADD add = new t_GuestLogADD();
             add.Items.LogID = "log1";
@@ -74,7 +74,7 @@ namespace RALVIBEX.Tests
         }
 
         [Fact]
-        public void B3_F10_NewsAddUpdateDelNewestFirst()
+        public void NewsAddUpdateDelNewestFirst()
         {
             AddNews("一", DateTime.Today.AddDays(-1));
             AddNews("二", DateTime.Today);
@@ -115,7 +115,7 @@ namespace RALVIBEX.Tests
         }
 
         [Fact]
-        public void B4_InfoQueryByTypeAndTitle()
+        public void InfoQueryByTypeAndTitle()
         {
             AddInfo("网站建设入门", 1, 3);
             AddInfo("工作室搬家", 2, 4);
@@ -130,7 +130,7 @@ namespace RALVIBEX.Tests
         }
 
         [Fact]
-        public void F2_F3_A7_ArticlesByCategoryNewestFirstWithSourceTitle()
+        public void ArticlesByCategoryNewestFirstWithSourceTitle()
         {
             AddInfo("甲", 1, 3);
             AddInfo("乙", 2, 3);
@@ -148,7 +148,7 @@ namespace RALVIBEX.Tests
             Assert.Equal("乙", t.Rows[0]["Title"]);
             Assert.Equal("转载", t.Rows[0]["SourceTitle"]);
 
-            // A7：修改与删除
+            // 修改与删除
             t_InfoObj.FileterSn sn = new t_InfoObj.FileterSn();
             sn.Sn = "1";
             t_InfoUpdate update = new t_InfoUpdate();
@@ -174,7 +174,7 @@ namespace RALVIBEX.Tests
         }
 
         [Fact]
-        public void F4_ClickCountIsStored()
+        public void ClickCountIsStored()
         {
             AddInfo("甲", 1, 3);
             t_InfoObj.FileterSn sn = new t_InfoObj.FileterSn();
@@ -187,7 +187,7 @@ namespace RALVIBEX.Tests
         }
 
         [Fact]
-        public void F5_A5_GuestbookAddReplyAuditDelete()
+        public void GuestbookAddReplyAuditDelete()
         {
             foreach (string name in new[] { "张三", "李四" })
             {
@@ -234,7 +234,7 @@ namespace RALVIBEX.Tests
         }
 
         [Fact]
-        public void F6_F7_A4_AboutTextsAddThenUpdate()
+        public void AboutTextsAddThenUpdate()
         {
             t_AboutUsADD add = new t_AboutUsADD();
             add._type = "content";
@@ -281,7 +281,7 @@ namespace RALVIBEX.Tests
         }
 
         [Fact]
-        public void F8_A8_RequestsStoreSearchHandleDelete()
+        public void RequestsStoreSearchHandleDelete()
         {
             AddDemand("wang", "888");
             AddDemand("li", "");
@@ -315,7 +315,7 @@ namespace RALVIBEX.Tests
         }
 
         [Fact]
-        public void F9_A9_LinksAddEditSortDelete()
+        public void LinksAddEditSortDelete()
         {
             foreach (string name in new[] { "甲站", "乙站" })
             {
@@ -352,7 +352,7 @@ namespace RALVIBEX.Tests
         }
 
         [Fact]
-        public void F1_F11_A6_CasesBySortAddEditDelete()
+        public void CasesBySortAddEditDelete()
         {
             foreach (string name in new[] { "客户甲", "客户乙", "客户丙" })
             {
@@ -406,7 +406,7 @@ namespace RALVIBEX.Tests
         }
 
         [Fact]
-        public void A3_AccountsAddEditPasswordLoginDelete()
+        public void AccountsAddEditPasswordLoginDelete()
         {
             db.Run(NewAdmin("editor", 0), true);
             t_AdminObj.FileterPurview ordinary = new t_AdminObj.FileterPurview();
@@ -449,7 +449,7 @@ namespace RALVIBEX.Tests
         }
 
         [Fact]
-        public void A3_TakenNameThrowsAndStoresNothing()
+        public void TakenNameThrowsAndStoresNothing()
         {
             Exception e = Assert.Throws<Exception>(() => db.Run(NewAdmin("admin", 0), true));
             Assert.Equal("该管理员账号已存在！", e.Message);

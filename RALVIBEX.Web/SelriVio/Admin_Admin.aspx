@@ -30,7 +30,7 @@
                             </tr>
                             <asp:Repeater ID="RepList" runat="server" OnItemCommand="RepList_ItemCommand">
                                 <ItemTemplate>
-                                    <tr class="Cbg" onmouseover="xI(this);">
+                                    <tr class="Cbg" onmouseover="HighlightRow(this);">
                                         <td height="25" align="center">
                                             <asp:Label ID="txtSn" runat="server" Visible="False" Text='<%# DataBinder.Eval(Container.DataItem,"ID")%>'></asp:Label>
                                             <%# DataBinder.Eval(Container.DataItem,"UserName")%></td>

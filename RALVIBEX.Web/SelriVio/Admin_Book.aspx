@@ -24,7 +24,7 @@
                         </tr>
                         <asp:Repeater ID="RepList" runat="server" OnItemCommand="RepList_ItemCommand">
                             <ItemTemplate>
-                                <tr class="Cbg" onmouseover="xI(this);">
+                                <tr class="Cbg" onmouseover="HighlightRow(this);">
                                     <td height="25" align="center">
                                         <input type="checkbox" id="Sn" value='<%# DataBinder.Eval(Container.DataItem,"Sn")%>' runat="server" /></td>
                                     <td align="left" nowrap><a href="?sn=<%# DataBinder.Eval(Container.DataItem,"Sn")%>"><%# DataBinder.Eval(Container.DataItem,"userName")%></a></td>

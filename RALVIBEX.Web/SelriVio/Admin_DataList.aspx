@@ -18,7 +18,7 @@
             <table width="100%" border="0" cellspacing="1" class="bordercolor">
             <tr class="Ctitle">
                 <td class="Ctitle" width="200" height="25" align="right" nowrap><b>备份数据库名：</b></td>
-                <td align="left"><input name="mdb_name" type="text" class="inputs" onkeydown="lt_rc()" value="<%=FunClass.RndNum.MyCode(20)%>_back" size="30" maxlength="50" /> 请根据指定的格式填写备份数据库文件的名称</td>
+                <td align="left"><input name="mdb_name" type="text" class="inputs" onkeydown="CheckNameKey()" value="<%=FunClass.RndNum.MyCode(20)%>_back" size="30" maxlength="50" /> 请根据指定的格式填写备份数据库文件的名称</td>
             </tr>
             <tr class="Ctitle">
                 <td class="Ctitle" width="200" height="25" align="right" nowrap><b>选择数据库</b></td>
@@ -33,14 +33,14 @@
         <!--查看结束-->
         <!--内容结束-->
         <script type="text/javascript">
-            function lt_rc() {
+            function CheckNameKey() {
                 var theKey = window.event.keyCode;
                 if ((theKey < 48 || theKey > 57) && (theKey < 65 || theKey > 90) && (theKey < 97 || theKey > 122) && theKey != 46 && theKey != 32 && theKey != 95) {
                     return false;
                 }
                 return true;
             }
-            function test(dName) {
+            function ChooseBackup(dName) {
                 $('input[name="mdb_name"]').val(dName);
             }
             function Recover() {

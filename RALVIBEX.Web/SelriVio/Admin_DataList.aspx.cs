@@ -37,7 +37,7 @@ public class SelriVio_Admin_DataList : Page
                 {
                     foreach (FileInfo file in files)
                     {
-                        html.Append("<a onclick=\"test('" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(file.Name)) + "')\" style='cursor:hand;'>" + HttpUtility.HtmlEncode(file.Name) + "</a><br />");
+                        html.Append("<a onclick=\"ChooseBackup('" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(file.Name)) + "')\" style='cursor:hand;'>" + HttpUtility.HtmlEncode(file.Name) + "</a><br />");
                     }
                 }
             }

@@ -31,7 +31,7 @@
                             </tr>
                             <asp:Repeater ID="RepList" runat="server" OnItemCommand="RepList_ItemCommand">
                                 <ItemTemplate>
-                                    <tr class="Cbg" onmouseover="xI(this);">
+                                    <tr class="Cbg" onmouseover="HighlightRow(this);">
                                         <td height="25" align="center">
                                             <input type="checkbox" id="Sn" value='<%# DataBinder.Eval(Container.DataItem,"Sn")%>' runat="server" />
                                             <asp:Label ID="txtSn" runat="server" Visible="False" Text='<%# DataBinder.Eval(Container.DataItem,"Sn")%>'></asp:Label></td>

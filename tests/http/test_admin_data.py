@@ -58,7 +58,7 @@ def list_restore(admin, conn, name):
 def test_restore_list_both_modes(admin):
     sql("DELETE FROM Links WHERE WebName='还原标记'")
     backup(admin, "listed")
-    assert "test('listed.mdb')" in admin.open("SelriVio/Admin_DataList.aspx").text
+    assert "ChooseBackup('listed.mdb')" in admin.open("SelriVio/Admin_DataList.aspx").text
     for conn in ["简单数据库恢复", "当前数据库清空恢复"]:
         sql("INSERT INTO Links(WebName) VALUES('还原标记')")
         assert list_restore(admin, conn, "listed.mdb") == "成功从 listed.mdb 恢复数据库！"

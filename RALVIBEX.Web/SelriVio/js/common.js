@@ -21,7 +21,7 @@ function Check() {
 }
 
 // 鼠标经过时高亮该行
-function xI(row) {
+function HighlightRow(row) {
     row.style.backgroundColor = "#e8eef7";
     row.onmouseout = function () { row.style.backgroundColor = ""; };
 }

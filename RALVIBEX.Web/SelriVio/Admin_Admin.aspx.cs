@@ -221,7 +221,7 @@ public partial class SelriVio_Admin_Admin : System.Web.UI.Page
             {
                 username.Text = tQuery.Items.Tables[0].Rows[0]["UserName"].ToString();
                 edit_UserMaxUp.Text = tQuery.Items.Tables[0].Rows[0]["UserMaxUp"].ToString();
-                edit_Locked.Checked = bool.Parse(tQuery.Items.Tables[0].Rows[0]["Locked"].ToString()) ? true : false;
+                edit_Locked.Checked = bool.Parse(tQuery.Items.Tables[0].Rows[0]["Locked"].ToString());
                 if (tQuery.Items.Tables[0].Rows[0]["Purview"].ToString() == "1")
                 {
                     edit_super.Checked = true;

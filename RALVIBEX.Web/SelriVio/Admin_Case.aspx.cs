@@ -123,7 +123,7 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
             foreach (RepeaterItem repItem in RepList.Items)
             {
                 HtmlInputCheckBox Sn = (HtmlInputCheckBox)repItem.FindControl("Sn");
-                if (Sn != null && Sn.Checked == true)
+                if (Sn != null && Sn.Checked)
                 {
                     _str += Sn.Value + ",";
                 }
@@ -283,7 +283,7 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
             string now = System.DateTime.Now.ToString("yyyyMMddHHmmss");
             string url = "";
             string url_X = "";
-            if (FileUpload1.HasFile == true)
+            if (FileUpload1.HasFile)
             {
                 //获得客户端的 MIME 内容类型。
                 string strContentType;
@@ -341,7 +341,7 @@ public class SelriVio_Admin_Case : System.Web.UI.Page
             string now = System.DateTime.Now.ToString("yyyyMMddHHmmss");
             string url = "";
             string url_X = "";
-            if (FileUpload1.HasFile == true)
+            if (FileUpload1.HasFile)
             {
                 //获得客户端的 MIME 内容类型。
                 string strContentType;

@@ -34,15 +34,15 @@ public partial class Pay : RALVIBEX.Plant.PageBase.PageHeader
         // instead of propagating.
         try
         {
-            t_AboutUsQuery t_AboutUs = new RALVIBEX.Bll.t_AboutUsQuery();
-            t_AboutUs.connectionType = true;
-            t_AboutUs.RunBusiness();
+            t_AboutUsQuery items = new RALVIBEX.Bll.t_AboutUsQuery();
+            items.connectionType = true;
+            items.RunBusiness();
 
-            if (t_AboutUs.Items.Tables[0].Rows.Count > 0)
+            if (items.Items.Tables[0].Rows.Count > 0)
             {
                 // Only the first row's fourth column (index 3) is used, so the query's column
                 // order must stay fixed.
-                strHTML.Append(t_AboutUs.Items.Tables[0].Rows[0][3].ToString());
+                strHTML.Append(items.Items.Tables[0].Rows[0][3].ToString());
             }
             else
             {
